@@ -1,0 +1,23 @@
+using UnityEngine;
+public class ICStar : MonoBehaviour, ICollectable
+{
+    public Transform mesh;
+    private float rotationSpeed;
+    private void Update()
+    {
+        if (mesh != null)
+        {
+            float y = ((transform.position.x * 48.333f / 360f) - 180) % 360;
+            // Mirrors the same x-driven angle around 180, offset by 30, and turns only about local
+            // y.
+            Quaternion b = Quaternion.Euler(0, 180 - y + 30, 0);
+
+            mesh.localRotation = Quaternion.Lerp(mesh.localRotation, b, rotationSpeed * Time.deltaTime);
+        }
+    }
+
+    public Item Collect()
+    {
+        return null;
+    }
+}

@@ -1,0 +1,9 @@
+using Invector.vItemManager;
+using UnityEngine;
+
+public class IOFurnance : MonoBehaviour, IInteractable
+{
+    public void Activate()
+    {
+    }
+}

@@ -1,0 +1,97 @@
+using Invector.vCharacterController;
+using Invector.vItemManager;
+using UnityEngine;
+
+public class InstrumentTest1 : MonoBehaviour, IInstrument
+{
+    public InventoryItem inventoryItem;
+    private float timer = 0f;
+    public float delay = 1f;
+    public float force = 1f;
+    public float distance = 1f;
+    private RaycastHit hit;
+    public GameObject showedObject;
+    public bool useMultiplierFilter = false;
+    public float filterMultiplierForce = 1f;
+    public InventoryItem[] filter;
+    public void Show(bool isShow)
+    {
+        showedObject.SetActive(isShow);
+    }
+
+    public bool Use()
+    {
+        bool hasHit = Physics.Raycast(
+            Camera.main.transform.position,
+            Camera.main.transform.TransformDirection(Vector3.forward),
+            out hit,
+            distance);
+        bool isEnemy = hit.collider != null ? hit.collider.CompareTag("Enemy") : false;
+        bool isBullet = hit.collider != null ? hit.collider.CompareTag("Bullet") : false;
+        bool isStaticObject = hit.collider != null ? hit.collider.CompareTag("StaticObject") : false;
+        bool isBreakBrick = hit.collider != null ? hit.collider.GetComponent<BreakObject>() != null : false;
+        if (useMultiplierFilter && isEnemy == false && isBullet == false && isStaticObject == false && isBreakBrick == false)
+        {
+            isStaticObject = true;
+        }
+        if (hasHit && (isEnemy || isBullet || isStaticObject || isBreakBrick))
+        {
+            Rigidbody rb = hit.collider.GetComponent<Rigidbody>();
+            if (isStaticObject == false && rb != null)
+            {
+                vThirdPersonController playerController = GetComponentInParent<vThirdPersonController>();
+
+                if (hit.collider.GetComponentInParent<vItem>() == null)
+                {
+                    vThirdPersonInput playerInput = playerController.GetComponentInParent<vThirdPersonInput>();
+                    playerController.RotateToPoint(hit.point);
+                    playerInput.RotateToPosition(hit.point);
+                }
+                float multipliedForce = force;
+                foreach (InventoryItem ii in filter)
+                {
+                    if (inventoryItem == ii)
+                    {
+                        multipliedForce = filterMultiplierForce * force;
+                        break;
+                    }
+                }
+                rb.AddForceAtPosition(-hit.normal * multipliedForce, hit.point, ForceMode.Impulse);
+            }
+            else if (isBreakBrick)
+            {
+                BreakObject breakObject = hit.collider.GetComponent<BreakObject>();
+                breakObject.BreakThisObject();
+            }
+            return true;
+        }
+        if (timer <= 0)
+        {
+            timer = delay;
+            return true;
+        }
+        return false;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (timer > 0)
+            timer -= Time.deltaTime;
+    }
+
+    public string GetKey()
+    {
+        return null;
+    }
+
+    public float GetTimer()
+    {
+        return timer;
+    }
+
+    public float GetDelay()
+    {
+        return delay;
+    }
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using Il2CppDummyDll;
+using UnityEngine;
+
+/// <summary>
+/// Adds a ScriptableObjects create-menu entry; new asset files start named "Data".
+/// </summary>
+[CreateAssetMenu(fileName = "Data", menuName = "ScriptableObjects/ItemManagerSO")]
+public class ItemManagerSO : ScriptableObject
+{
+	public List<Item> items;
+}

@@ -1,0 +1,365 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.AI;
+
+/// <summary>
+/// Base for walking mobs: timer-driven Stay/Move/Attack/Die states, damage with a hit flash, drops
+/// and removal.
+/// </summary>
+public abstract class MobWolkable : MonoBehaviour, IDamageable
+{
+	public MobState mobState { get; set; }
+
+	private void Awake()
+	{
+		this._rb = base.GetComponent<Rigidbody>();
+		if (this.mobState != MobState.Die)
+		{
+			this.enemyList = new List<GameObject>();
+			// Snapshot taken once at Awake; objects tagged later are not added. itemInfo must
+			// already be set here.
+			GameObject[] array = GameObject.FindGameObjectsWithTag(this.itemInfo.enemyTag);
+			for (int i = 0; i < array.Length; i++) this.enemyList.Add(array[i]);
+		}
+	}
+
+    public void Start() { }
+
+    public void Update()
+	{
+		// Attack counts down, then switches to Move and returns, skipping the flash step that
+		// frame.
+		if (this.mobState == MobState.Attack && this.timerAttack > 0f)
+		{
+			this.timerAttack -= Time.deltaTime;
+		}
+		else if (this.mobState == MobState.Attack && this.timerAttack <= 0f)
+		{
+			this.timerAttack = 0f;
+			this.SetState(MobState.Move);
+			return;
+		}
+		if (this.mobState != MobState.Attack)
+		{
+			if (this.mobState == MobState.Stay && this.timerMove <= 0f)
+			{
+				this.timerMove = this.timeStay;
+				this.SetState(MobState.Move);
+			}
+			else if (this.mobState == MobState.Move && this.timerMove <= 0f)
+			{
+				this.timerMove = this.timeMove;
+				this.SetState(MobState.Stay);
+			}
+			else this.timerMove -= Time.deltaTime;
+		}
+		// The flash lasts a count of frames, not seconds, so its length follows frame rate.
+		if (this.damageEffectFrames > 0)
+		{
+			this.damageEffectFrames--;
+			this.SetDamageEffect(true);
+			return;
+		}
+		this.SetDamageEffect(false);
+	}
+
+	private void FixedUpdate()
+	{
+		// Runs once per physics step, not per rendered frame.
+		this.Behaviour(this.behaviourType);
+	}
+
+	private void Move()
+	{
+
+	}
+	private void RotateRaycast()
+	{
+		float num = UnityEngine.Random.Range(0.5f, 0.8f);
+		this.raycastPoint.z = base.transform.position.z + 0.5f;
+		Vector3 from = this.raycastPoint - base.transform.position - 4f * Vector3.up;
+		Physics.Raycast(this.raycastPoint, Vector3.down, out this.hit, 4f);
+		if (this.hit.normal != Vector3.zero)
+		{
+			this.raycastPoint.y = this.hit.point.y + 2.4f * num;
+		}
+		Vector3 to = this.hit.normal - this.raycastPoint;
+		base.transform.localRotation = Quaternion.Lerp(base.transform.localRotation, Quaternion.FromToRotation(from, to), this.rotSpeed);
+	}
+
+	private void Sound()
+	{
+		if (this.sndRnd != null)
+		{
+			this.soundTimer -= Time.deltaTime;
+			if (this.soundTimer <= 0f)
+			{
+				// Sound plays again after a random 5 to 15 second gap; nothing happens without
+				// sndRnd.
+				this.soundTimer = UnityEngine.Random.Range(5f, 15f);
+				this.sndRnd.Play();
+			}
+		}
+	}
+
+	private void DamageEffect()
+	{
+
+	}
+
+	private void Behaviour(MobBehaviourType behType) {
+		if (behType == MobBehaviourType.OnPoint)
+		{
+			if (this.mobState == MobState.Move)
+			{
+				// Returns targetPoint unchanged when it already has NavMesh within 1 unit.
+				this.targetPoint = this.FindNearPoint(this.targetPoint, 10f);
+				return;
+			}
+		}
+		else if (behType == MobBehaviourType.FocusEnemy || behType == MobBehaviourType.FocusPlayer)
+		{
+			GameObject[] array = GameObject.FindGameObjectsWithTag(this.itemInfo.enemyTag);
+			// Nearest distance is stored as int: after one at 7.9 it becomes 7, so a later one at
+			// 7.5 is not taken.
+			int num = 100;
+			GameObject[] array2 = array;
+			for (int i = 0; i < array2.Length; i++)
+			{
+				float magnitude = (array2[i].transform.position - transform.position).magnitude;
+				if (magnitude < (float)num)
+				{
+					// Target sits 4 units above the chosen object; with nothing under 100 units it
+					// stays as it was.
+					this.targetPoint = array2[i].transform.position + Vector3.up * 4f;
+					num = (int)magnitude;
+				}
+			}
+		}
+	}
+
+	private Vector3 FindNearPoint(Vector3 point, float dist)
+	{
+		// Tries the point itself first, then random offsets in a ±dist cube until NavMesh is
+		// found.
+		Vector3 result = point;
+		NavMeshHit navMeshHit;
+		while (!NavMesh.SamplePosition(result, out navMeshHit, 1f, -1)) result = point + new Vector3(UnityEngine.Random.Range(-dist, dist), UnityEngine.Random.Range(-dist, dist), UnityEngine.Random.Range(-dist, dist));
+		return result;
+	}
+
+	private void FindNearEnemy()
+	{
+		if (this.enemyList.Count > 0)
+		{
+			// If nothing is closer than seeDist, the first list entry becomes the target anyway.
+			GameObject gameObject = this.enemyList[0];
+			float num = this.seeDist;
+			Vector3 position = base.transform.position;
+			for (int i = 0; i < this.enemyList.Count; i++)
+			{
+				float magnitude = (this.enemyList[i].transform.position - position).magnitude;
+				if (magnitude < num)
+				{
+					gameObject = this.enemyList[i];
+					num = magnitude;
+				}
+			}
+			this.targetGameObject = gameObject;
+		}
+	}
+
+	public void SetEnemyList(List<GameObject> enemies)
+	{
+	}
+
+	public void Attack()
+	{
+	}
+
+	public void SetState(MobState newState) {
+		bool flag = newState == MobState.Move || newState == MobState.Stay;
+		if (flag)
+		{
+			// Durations get ±2 seconds of jitter: timeMove 5 gives 3 to 7 seconds. Attack and Die
+			// only change the state.
+			timerMove = ((newState == MobState.Move) ? timeMove : timeStay) + UnityEngine.Random.Range(-2f, 2f);
+			SetEnemyList(null);
+			if (newState == MobState.Move)
+			{
+				timerAttack = 0f;
+				SetDamageEffect(false);
+			}
+		}
+		mobState = newState;
+	}
+
+	public void Damage(float damage)
+	{
+		// Ignored once dead or while the component is disabled.
+		if (mobState != MobState.Die && base.enabled)
+		{
+			this.itemInfo.hitPoints -= damage;
+			if (this.itemInfo.hitPoints <= 0f)
+			{
+				SetDamageEffect(false);
+				Die();
+				return;
+			}
+			damageEffectFrames = 50;
+		}
+	}
+
+	public void Die()
+	{
+		// Guards against dropping items twice when Die is reached again.
+		if (!(mobState != MobState.Die)) return;
+
+		this.timerAttack = 0f;
+		SetDamageEffect(false);
+		this.DropPrefabs();
+		if (useDestroyDelay)
+		{
+			// Staying in Die makes later Damage and Die calls do nothing.
+			this.SetState(MobState.Die);
+			GameController.instance.Invoke("DeleteFromScene", 5f);
+		}
+		else DeleteFromScene();
+	}
+
+	public void DeleteFromScene()
+	{
+		GameController.instance.mobs.Remove(this);
+		// The mob is only queued on deleteList; the BlockViasualizer child is destroyed at once.
+		GameController.instance.deleteList.Add(base.gameObject);
+		BlockViasualizer componentInChildren = base.GetComponentInChildren<BlockViasualizer>();
+		if (componentInChildren != null) UnityEngine.Object.Destroy(componentInChildren.gameObject);
+	}
+
+	public ItemInfo GetItemInfo()
+	{
+		return null;
+    }
+
+	private void InitDamageEffect() {
+        dmgMs = new List<Material>();
+        dmgRs = new List<MeshRenderer>();
+        AddDmgChilds(base.transform);
+        damageEffectFramesMax = 100;
+    }
+
+	private void AddDmgChilds(Transform t)
+	{
+		for (int i = 0; i < t.childCount; i++)
+		{
+			this.AddDmgChilds(t.GetChild(i));
+			MeshRenderer component = t.GetComponent<MeshRenderer>();
+			if (component != null)
+			{
+				this.dmgMs.Add(component.material);
+				this.dmgRs.Add(component);
+			}
+		}
+	}
+
+	private void SetDamageEffect(bool isOn)
+	{
+		// Does nothing until the renderer and material lists exist.
+		if (dmgMs != null)
+		{
+			if (isOn)
+			{
+				Material sharedMaterial = this.dmgRs[0].sharedMaterial;
+				float num = this.dmgMs[0].GetFloat("_Alpha");
+				// Alpha eases 20% toward 1 per call: 0, 0.2, 0.36.
+				num = Mathf.Lerp(num, 1f, 0.2f);
+				sharedMaterial.SetFloat("_Alpha", num);
+				for (int i = 0; i < dmgMs.Count; i++)
+				{
+					dmgRs[i].sharedMaterial = sharedMaterial;
+				}
+				return;
+			}
+			for (int j = 0; j < this.dmgMs.Count; j++)
+			{
+				// Off restores each renderer's own saved material.
+				this.dmgRs[j].sharedMaterial = this.dmgMs[j];
+			}
+		}
+	}
+
+	private void DropPrefabs()
+	{
+		// A null array means no drops; each prefab spawns at the mob with identity rotation.
+		if (this.droppedGOs == null) return;
+		for (int i = 0; i < this.droppedGOs.Length; i++)
+        {
+            UnityEngine.Object.Instantiate<GameObject>(droppedGOs[i], transform.position, Quaternion.identity);
+		}
+	}
+
+	[Header("Info")]
+	public ItemInfo itemInfo;
+
+	public MobBehaviourType behaviourType;
+
+	public float timeMove;
+
+	public float timeStay;
+
+	public float timeAttack;
+
+	public float currentSpeed;
+
+	public float seeDist;
+
+	public float attackDist;
+
+	public float attackForce;
+
+	public bool useDestroyDelay;
+
+	public bool useDamageEffect;
+
+	public GameObject[] droppedGOs;
+
+	public AudioSource sndRnd;
+
+	public float soundTimer;
+
+    private MobState _mobState;
+
+	private bool isDie;
+
+	private RaycastHit hit;
+
+	private Vector3 targetPoint;
+
+	private GameObject targetGameObject;
+
+	private float timerMove;
+
+	private float timerAttack;
+
+	private List<GameObject> enemyList;
+
+	private int damageEffectFrames;
+
+	private int damageEffectFramesMax;
+
+	private List<Material> dmgMs;
+
+	private List<MeshRenderer> dmgRs;
+
+	private Rigidbody _rb;
+
+	public float rotateAngle;
+
+	private Vector3 raycastPoint;
+
+	private float rotSpeed;
+
+	private Quaternion _qEnemy;
+}

@@ -1,0 +1,15 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+[Serializable]
+public class ProductUI
+{
+    public string id, idIos;
+    
+    public Text title, description, price;
+    
+    public void PlatformInit()
+    {
+    }
+}
