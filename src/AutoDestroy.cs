@@ -8,5 +8,8 @@ public class AutoDestroy : MonoBehaviour
 
     private void Update()
     {
+        time -= Time.deltaTime;
+        if (time <= 0f)
+            Destroy(gameObject);
     }
 }

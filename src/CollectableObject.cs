@@ -3,7 +3,7 @@ public class CollectableObject : MonoBehaviour, ICollectable
 {
     public InventoryItem inventoryItem;
     public Transform mesh;
-    private float rotationSpeed;
+    private float rotationSpeed = 2f;
     private void Update()
     {
         if (mesh != null)
@@ -19,6 +19,7 @@ public class CollectableObject : MonoBehaviour, ICollectable
 
     public Item Collect()
     {
-        return null;
+        Destroy(gameObject);
+        return ItemManager.Instance.GetItem(inventoryItem).GetItemCopy();
     }
 }

@@ -21,13 +21,19 @@ public class CreateBlockCastEffect : MonoBehaviour
     {
         this.isActive = isActive;
         this.timer = 1f;
+        gameObject.SetActive(isActive);
     }
 
     private void Update()
     {
+        if (!isActive)
+            return;
         timer -= Time.deltaTime;
         // Alpha drops by speed per second, so a full alpha at speed 0.5 reaches zero after two
         // seconds.
         color.a -= speed * Time.deltaTime;
+        renderer.material.color = color;
+        if (timer <= 0f)
+            SetActive(false);
     }
 }

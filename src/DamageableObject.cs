@@ -1,6 +1,6 @@
 using UnityEngine;
 /// <summary>
-/// GetItemInfo returns null, so callers of this IDamageable must accept a null ItemInfo.
+/// GetItemInfo returns the block's kind and health, built in Start.
 /// </summary>
 public class DamageableObject : MonoBehaviour, IDamageable
 {
@@ -10,16 +10,35 @@ public class DamageableObject : MonoBehaviour, IDamageable
     private ItemInfo itemInfo;
     private void Start()
     {
+        itemInfo = new ItemInfo { inventoryItem = inventoryItem, health = health };
     }
 
+    /// <summary>
+    /// Damage after death does nothing.
+    /// </summary>
     public void Damage(float damage)
     {
+        if (health <= 0f)
+            return;
+        health -= damage;
+        itemInfo.health = health;
+        if (health <= 0f)
+            Die();
     }
+    /// <summary>
+    /// Drops its prefab; a block of the one block hands its kind on to the OneBlockManager.
+    /// </summary>
     public void Die()
     {
+        Instantiate(prefab, transform.position, Quaternion.identity);
+        EffectManager.Instance.EffectDestroy(transform.position);
+        SoundManager.Instance.PlaySound(GlobalSound.SND_BROKE);
+        if (GetComponent<OneBlock>() != null)
+            OneBlockManager.Instance.AddInventoryItemOneBlock(inventoryItem);
+        Destroy(gameObject);
     }
     public ItemInfo GetItemInfo()
     {
-        return null;
+        return itemInfo;
     }
 }

@@ -6,28 +6,36 @@ public class EffectManager : MonoBehaviour
 	{
 		get
 		{
-			return null;
+			return instance;
 		}
 	}
 
 	private void Awake()
 	{
+		instance = this;
 	}
 
 	public void EffectDie(Vector3 point)
 	{
+		Instantiate(effectDie, point, Quaternion.identity);
 	}
 
 	public void EffectExplosion(Vector3 point)
 	{
+		Instantiate(effectExplosion, point, Quaternion.identity);
 	}
 
 	public void EffectDestroy(Vector3 point)
 	{
+		Instantiate(effectDestroy, point, Quaternion.identity);
 	}
 
 	public void EffectStars(Vector3 point, int count)
 	{
+		for (int i = 0; i < count; i++)
+		{
+			Instantiate(effectStars, point, Quaternion.identity);
+		}
 	}
 
 	private static EffectManager instance;

@@ -153,7 +153,7 @@ public class GameIAP : MonoBehaviour, IStoreListener
     	Debug.Log(product.transactionID + " Purchase the item");
 		GameSave.coins += 1000;
         GameSave.Save();
-        LeanTween.value(0, GameSave.coins, 1f).setOnUpdate(x => UIPlayer.instance.text_coins.text = Mathf.FloorToInt(x).ToString()).setEaseInOutBack();
+        LeanTween.value(0, GameSave.coins, 1f).setOnUpdate(x => UIManager.Instance.playerInfo.text_coins.text = Mathf.FloorToInt(x).ToString()).setEaseInOutBack();
 
         
         return PurchaseProcessingResult.Complete;

@@ -2,7 +2,7 @@ using UnityEngine;
 public class ICStar : MonoBehaviour, ICollectable
 {
     public Transform mesh;
-    private float rotationSpeed;
+    private float rotationSpeed = 2f;
     private void Update()
     {
         if (mesh != null)
@@ -18,6 +18,7 @@ public class ICStar : MonoBehaviour, ICollectable
 
     public Item Collect()
     {
-        return null;
+        Destroy(gameObject);
+        return ItemManager.Instance.GetItem(InventoryItem.ITEM_16_STAR).GetItemCopy();
     }
 }

@@ -12,18 +12,18 @@ public class IOChest : MonoBehaviour, IInteractable
     private void Init()
     {
         if (chest == null)
-            chest = new Chest();
+            chest = new Chest { inventoryItems = new List<InventoryItem>(), maxCount = 24 };
     }
     public void SetChest(List<InventoryItem> inventoryItems)
     {
         Init();
-        if (chest.chestInventoryItems == null)
-            chest.chestInventoryItems = new List<InventoryItem>();
-        chest.chestInventoryItems.AddRange(inventoryItems);
+        if (chest.inventoryItems == null)
+            chest.inventoryItems = new List<InventoryItem>();
+        chest.inventoryItems.AddRange(inventoryItems);
     }
     public void Activate()
     {
-        ChestUI.ins.chest = chest;
-        ChestUI.ins.ShowChest();
+        UIManager.Instance.chestManager.selectedChest = chest;
+        UIManager.Instance.chestManager.OpenSelectedChest();
     }
 }

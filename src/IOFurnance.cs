@@ -5,5 +5,7 @@ public class IOFurnance : MonoBehaviour, IInteractable
 {
     public void Activate()
     {
+        SoundManager.Instance.PlaySndOpenUi();
+        UIManager.Instance.craftMenu.OpenLocationFurnance();
     }
 }

@@ -67,7 +67,7 @@ public class InstrumentBow : MonoBehaviour, IInstrument
 
     public string GetKey()
     {
-        return null;
+        return inventoryItem.ToString();
     }
 
     public float GetTimer()

@@ -52,7 +52,7 @@ public class InstrumentHand : MonoBehaviour, IInstrument
 
     public string GetKey()
     {
-        return null;
+        return inventoryItem.ToString();
     }
 
     public float GetTimer()

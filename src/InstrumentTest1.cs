@@ -29,7 +29,7 @@ public class InstrumentTest1 : MonoBehaviour, IInstrument
         bool isEnemy = hit.collider != null ? hit.collider.CompareTag("Enemy") : false;
         bool isBullet = hit.collider != null ? hit.collider.CompareTag("Bullet") : false;
         bool isStaticObject = hit.collider != null ? hit.collider.CompareTag("StaticObject") : false;
-        bool isBreakBrick = hit.collider != null ? hit.collider.GetComponent<BreakObject>() != null : false;
+        bool isBreakBrick = hit.collider != null ? hit.collider.GetComponent<IDamageable>() != null : false;
         if (useMultiplierFilter && isEnemy == false && isBullet == false && isStaticObject == false && isBreakBrick == false)
         {
             isStaticObject = true;
@@ -58,10 +58,11 @@ public class InstrumentTest1 : MonoBehaviour, IInstrument
                 }
                 rb.AddForceAtPosition(-hit.normal * multipliedForce, hit.point, ForceMode.Impulse);
             }
-            else if (isBreakBrick)
+            if (isBreakBrick)
             {
-                BreakObject breakObject = hit.collider.GetComponent<BreakObject>();
-                breakObject.BreakThisObject();
+                IDamageable breakObject = hit.collider.GetComponent<IDamageable>();
+                breakObject.Damage(ItemManager.Instance.GetItem(inventoryItem).usingDamage);
+                UIManager.Instance.damageInfo.SetInfo(breakObject.GetItemInfo());
             }
             return true;
         }
@@ -82,7 +83,7 @@ public class InstrumentTest1 : MonoBehaviour, IInstrument
 
     public string GetKey()
     {
-        return null;
+        return inventoryItem.ToString();
     }
 
     public float GetTimer()

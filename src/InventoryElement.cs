@@ -11,4 +11,13 @@ public class InventoryElement
 	public int count;
 
 	public int id;
+
+	/// <summary>
+	/// One of that kind, as a copy of its catalogue item.
+	/// </summary>
+	public InventoryElement(InventoryItem inventoryItem)
+	{
+		item = ItemManager.Instance.GetItem(inventoryItem).GetItemCopy();
+		count = 1;
+	}
 }

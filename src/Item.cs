@@ -6,6 +6,8 @@ public class Item
 {
 	public string name;
 
+	public string description;
+
 	public bool isOnce;
 
 	public bool hasHealth;
@@ -37,15 +39,27 @@ public class Item
 	/// </summary>
 	public Item GetItemCopy()
 	{
-		return default(Item);
+		return (Item)MemberwiseClone();
 	}
 
+	/// <summary>
+	/// One use: an isOnce item is used up at once; one with hasHealth loses one health and is used
+	/// up at 0.
+	/// </summary>
 	public void Use()
 	{
+		if (isOnce)
+			isDestroy = true;
+		else if (hasHealth)
+		{
+			health -= 1f;
+			if (health <= 0f)
+				isDestroy = true;
+		}
 	}
 
 	public bool IsDestroy()
 	{
-		return default(bool);
+		return isDestroy;
 	}
 }

@@ -9,4 +9,6 @@ public class ItemInfo
 {
 	public InventoryItem inventoryItem;
 	public float health;
+	public float experiencePoints;
+	public string enemyTag;
 }

@@ -6,17 +6,22 @@ public class ItemManager : MonoBehaviour
 	{
 		get
 		{
-			return null;
+			return _instance;
 		}
 	}
 
 	private void Awake()
 	{
+		_instance = this;
+		_count = itemsList.items.Count;
 	}
 
+	/// <summary>
+	/// The catalogue entry of that kind, shared by every caller; null for a kind not in it.
+	/// </summary>
 	public Item GetItem(InventoryItem inventoryItem)
 	{
-		return default(Item);
+		return itemsList.items.Find(item => item.InventoryItem == inventoryItem);
 	}
 
 	private static ItemManager _instance;

@@ -4,6 +4,10 @@ public class LevelObject : MonoBehaviour
 {
 	public void Clear()
 	{
+		foreach (Transform child in transform)
+		{
+			Destroy(child.gameObject);
+		}
 	}
 
 	/// <summary>
@@ -13,6 +17,11 @@ public class LevelObject : MonoBehaviour
 	[ContextMenu("Auto Set ID")]
 	private void AutoSetID()
 	{
+		LevelObject[] levels = FindObjectsOfType<LevelObject>();
+		for (int i = 0; i < levels.Length; i++)
+		{
+			levels[i].id = i;
+		}
 	}
 
 	public int id;

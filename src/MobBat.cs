@@ -23,7 +23,7 @@ public class MobBat : MonoBehaviour
 		Vector3 vector = Vector3.SmoothDamp(base.transform.position, 
 			this.startPoint + (this.targetPoint - this.startPoint) 
 			+ Vector3.up * Mathf.Sin(Time.time * this.seed) * this.amp, 
-			ref this.startPoint, this.speed);
+			ref this.velocity, this.speed);
 		// Height is held between 0.5 and 1 whatever the target says.
 		vector.y = Mathf.Clamp(vector.y, 0.5f, 1f);
 		base.transform.position = vector;
@@ -50,6 +50,7 @@ public class MobBat : MonoBehaviour
 
     private Vector3 startPoint;
     private Vector3 targetPoint;
+    private Vector3 velocity;
 	private RaycastHit hit;
     private float seed;
     private float amp;

@@ -15,7 +15,7 @@ public abstract class MobWolkable : MonoBehaviour, IDamageable
 	private void Awake()
 	{
 		this._rb = base.GetComponent<Rigidbody>();
-		if (this.mobState != MobState.Die)
+		if (this.mobState != MobState.DIE)
 		{
 			this.enemyList = new List<GameObject>();
 			// Snapshot taken once at Awake; objects tagged later are not added. itemInfo must
@@ -25,33 +25,38 @@ public abstract class MobWolkable : MonoBehaviour, IDamageable
 		}
 	}
 
-    public void Start() { }
+    public void Start()
+    {
+        GameController.Instance.mobs.Add(this);
+        InitDamageEffect();
+    }
 
     public void Update()
 	{
+		this.Sound();
 		// Attack counts down, then switches to Move and returns, skipping the flash step that
 		// frame.
-		if (this.mobState == MobState.Attack && this.timerAttack > 0f)
+		if (this.mobState == MobState.ATTACK && this.timerAttack > 0f)
 		{
 			this.timerAttack -= Time.deltaTime;
 		}
-		else if (this.mobState == MobState.Attack && this.timerAttack <= 0f)
+		else if (this.mobState == MobState.ATTACK && this.timerAttack <= 0f)
 		{
 			this.timerAttack = 0f;
-			this.SetState(MobState.Move);
+			this.SetState(MobState.WALK);
 			return;
 		}
-		if (this.mobState != MobState.Attack)
+		if (this.mobState != MobState.ATTACK)
 		{
-			if (this.mobState == MobState.Stay && this.timerMove <= 0f)
+			if (this.mobState == MobState.STAY && this.timerMove <= 0f)
 			{
 				this.timerMove = this.timeStay;
-				this.SetState(MobState.Move);
+				this.SetState(MobState.WALK);
 			}
-			else if (this.mobState == MobState.Move && this.timerMove <= 0f)
+			else if (this.mobState == MobState.WALK && this.timerMove <= 0f)
 			{
 				this.timerMove = this.timeMove;
-				this.SetState(MobState.Stay);
+				this.SetState(MobState.STAY);
 			}
 			else this.timerMove -= Time.deltaTime;
 		}
@@ -69,11 +74,23 @@ public abstract class MobWolkable : MonoBehaviour, IDamageable
 	{
 		// Runs once per physics step, not per rendered frame.
 		this.Behaviour(this.behaviourType);
+		if (this.mobState == MobState.WALK)
+		{
+			this.Move();
+			this.RotateRaycast();
+		}
 	}
 
+	/// <summary>
+	/// Walks toward targetPoint across the ground at currentSpeed, facing it.
+	/// </summary>
 	private void Move()
 	{
-
+		Vector3 direction = this.targetPoint - base.transform.position;
+		direction.y = 0f;
+		if (direction.magnitude < 0.1f) return;
+		base.transform.rotation = Quaternion.LookRotation(direction);
+		base.transform.position = Vector3.MoveTowards(base.transform.position, base.transform.position + direction, this.currentSpeed * Time.deltaTime);
 	}
 	private void RotateRaycast()
 	{
@@ -110,16 +127,16 @@ public abstract class MobWolkable : MonoBehaviour, IDamageable
 	}
 
 	private void Behaviour(MobBehaviourType behType) {
-		if (behType == MobBehaviourType.OnPoint)
+		if (behType == MobBehaviourType.NORMAL)
 		{
-			if (this.mobState == MobState.Move)
+			if (this.mobState == MobState.WALK)
 			{
 				// Returns targetPoint unchanged when it already has NavMesh within 1 unit.
 				this.targetPoint = this.FindNearPoint(this.targetPoint, 10f);
 				return;
 			}
 		}
-		else if (behType == MobBehaviourType.FocusEnemy || behType == MobBehaviourType.FocusPlayer)
+		else if (behType == MobBehaviourType.AGRESSIVE)
 		{
 			GameObject[] array = GameObject.FindGameObjectsWithTag(this.itemInfo.enemyTag);
 			// Nearest distance is stored as int: after one at 7.9 it becomes 7, so a later one at
@@ -173,21 +190,32 @@ public abstract class MobWolkable : MonoBehaviour, IDamageable
 
 	public void SetEnemyList(List<GameObject> enemies)
 	{
+		this.enemyList = enemies ?? new List<GameObject>(GameObject.FindGameObjectsWithTag(this.itemInfo.enemyTag));
+		this.FindNearEnemy();
 	}
 
+	/// <summary>
+	/// Hits the target once when it stands within attackDist; the next hit waits for timeAttack.
+	/// </summary>
 	public void Attack()
 	{
+		if (this.mobState == MobState.ATTACK || this.mobState == MobState.DIE || this.targetGameObject == null) return;
+		if ((this.targetGameObject.transform.position - base.transform.position).magnitude > this.attackDist) return;
+		IDamageable damageable = this.targetGameObject.GetComponent<IDamageable>();
+		if (damageable != null) damageable.Damage(this.attackForce);
+		this.SetState(MobState.ATTACK);
+		this.timerAttack = this.timeAttack;
 	}
 
 	public void SetState(MobState newState) {
-		bool flag = newState == MobState.Move || newState == MobState.Stay;
+		bool flag = newState == MobState.WALK || newState == MobState.STAY;
 		if (flag)
 		{
 			// Durations get ±2 seconds of jitter: timeMove 5 gives 3 to 7 seconds. Attack and Die
 			// only change the state.
-			timerMove = ((newState == MobState.Move) ? timeMove : timeStay) + UnityEngine.Random.Range(-2f, 2f);
+			timerMove = ((newState == MobState.WALK) ? timeMove : timeStay) + UnityEngine.Random.Range(-2f, 2f);
 			SetEnemyList(null);
-			if (newState == MobState.Move)
+			if (newState == MobState.WALK)
 			{
 				timerAttack = 0f;
 				SetDamageEffect(false);
@@ -199,10 +227,10 @@ public abstract class MobWolkable : MonoBehaviour, IDamageable
 	public void Damage(float damage)
 	{
 		// Ignored once dead or while the component is disabled.
-		if (mobState != MobState.Die && base.enabled)
+		if (mobState != MobState.DIE && base.enabled)
 		{
-			this.itemInfo.hitPoints -= damage;
-			if (this.itemInfo.hitPoints <= 0f)
+			this.itemInfo.health -= damage;
+			if (this.itemInfo.health <= 0f)
 			{
 				SetDamageEffect(false);
 				Die();
@@ -215,7 +243,7 @@ public abstract class MobWolkable : MonoBehaviour, IDamageable
 	public void Die()
 	{
 		// Guards against dropping items twice when Die is reached again.
-		if (!(mobState != MobState.Die)) return;
+		if (!(mobState != MobState.DIE)) return;
 
 		this.timerAttack = 0f;
 		SetDamageEffect(false);
@@ -223,24 +251,24 @@ public abstract class MobWolkable : MonoBehaviour, IDamageable
 		if (useDestroyDelay)
 		{
 			// Staying in Die makes later Damage and Die calls do nothing.
-			this.SetState(MobState.Die);
-			GameController.instance.Invoke("DeleteFromScene", 5f);
+			this.SetState(MobState.DIE);
+			Invoke("DeleteFromScene", 5f);
 		}
 		else DeleteFromScene();
 	}
 
 	public void DeleteFromScene()
 	{
-		GameController.instance.mobs.Remove(this);
+		GameController.Instance.mobs.Remove(this);
 		// The mob is only queued on deleteList; the BlockViasualizer child is destroyed at once.
-		GameController.instance.deleteList.Add(base.gameObject);
+		GameController.Instance.deleteList.Add(base.gameObject);
 		BlockViasualizer componentInChildren = base.GetComponentInChildren<BlockViasualizer>();
 		if (componentInChildren != null) UnityEngine.Object.Destroy(componentInChildren.gameObject);
 	}
 
 	public ItemInfo GetItemInfo()
 	{
-		return null;
+		return this.itemInfo;
     }
 
 	private void InitDamageEffect() {
@@ -255,7 +283,7 @@ public abstract class MobWolkable : MonoBehaviour, IDamageable
 		for (int i = 0; i < t.childCount; i++)
 		{
 			this.AddDmgChilds(t.GetChild(i));
-			MeshRenderer component = t.GetComponent<MeshRenderer>();
+			MeshRenderer component = t.GetChild(i).GetComponent<MeshRenderer>();
 			if (component != null)
 			{
 				this.dmgMs.Add(component.material);

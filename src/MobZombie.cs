@@ -9,13 +9,18 @@ public class MobZombie : MobWolkable
 		this.hashWalk = Animator.StringToHash("Base Layer.Walk");
 		this.hashAttack = Animator.StringToHash("Base Layer.Attack");
 		this.hashDie = Animator.StringToHash("Base Layer.Die");
-		this.itemInfo.hitPoints = 10f;
+		this.itemInfo.health = 10f;
 		this.itemInfo.experiencePoints = 4f;
 		this.animator.SetBool("idle", true);
 	}
 
+	/// <summary>
+	/// Targets the nearest enemy and attacks it when it is near.
+	/// </summary>
 	private void FindEnemies()
 	{
+		this.SetEnemyList(null);
+		this.Attack();
 	}
 
 	/// <summary>
@@ -26,10 +31,15 @@ public class MobZombie : MobWolkable
 	{
 		base.Update();
 		this.FindEnemies();
+		this.Animate(this.mobState);
 	}
 
 	private void Animate(MobState animState)
 	{
+		this.animator.SetBool("idle", animState == MobState.STAY);
+		this.animator.SetBool("walk", animState == MobState.WALK);
+		this.animator.SetBool("attack", animState == MobState.ATTACK);
+		this.animator.SetBool("die", animState == MobState.DIE);
 	}
 
 	public Animator animator;

@@ -7,9 +7,14 @@ public class OneBlock : MonoBehaviour
 	/// </summary>
 	public void SetBlockSize(float sizeXZ)
 	{
+		this.sizeXZ = sizeXZ;
+		transform.localScale = new Vector3(sizeXZ, transform.localScale.y, sizeXZ);
 	}
 
 	private void Start()
 	{
+		SetBlockSize(sizeXZ);
 	}
+
+	public float sizeXZ = 1f;
 }

@@ -23,24 +23,51 @@ public class OneBlockManager : MonoBehaviour
 	{
 		get
 		{
-			return null;
+			return instance;
 		}
 	}
 
 	private void Awake()
 	{
+		instance = this;
 	}
 
 	private void Start()
 	{
+		phaseId = vitals.phase;
+		NextBlock();
 	}
 
+	/// <summary>
+	/// Counts a broken block toward the phase; a finished phase starts the next one. Then the next
+	/// block of the current phase is put in place.
+	/// </summary>
 	public void AddInventoryItemOneBlock(InventoryItem inventoryItem)
 	{
+		phases[phaseId].condition.AddBlock(inventoryItem);
+		if (CheckCondition())
+		{
+			phaseId++;
+			vitals.phase = phaseId;
+			UIManager.Instance.oneblock.SetTip(phases[phaseId].name, transform.position, 3f);
+			if (phaseId == 1)
+				tut_3_go.SetActive(true);
+		}
+		NextBlock();
 	}
 
+	/// <summary>
+	/// True when the current phase is finished and a next phase exists.
+	/// </summary>
 	public bool CheckCondition()
 	{
-		return default(bool);
+		return phases[phaseId].condition.IsFinished && phaseId < phases.Length - 1;
+	}
+
+	private void NextBlock()
+	{
+		GameObject[] blocks = phases[phaseId].blocks;
+		GameObject block = Instantiate(blocks[Random.Range(0, blocks.Length)], transform.position, Quaternion.identity);
+		block.GetComponent<OneBlock>().SetBlockSize(1f);
 	}
 }

@@ -18,11 +18,16 @@ public class OneBlockPhasesCondition
 	{
 		get
 		{
-			return default(bool);
+			return _isFinished;
 		}
 	}
 
+	/// <summary>
+	/// Takes one of that kind off neededItems; the last one finishes the condition.
+	/// </summary>
 	public void AddBlock(InventoryItem inventoryItem)
 	{
+		if (neededItems.Remove(inventoryItem) && neededItems.Count == 0)
+			_isFinished = true;
 	}
 }

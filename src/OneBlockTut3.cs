@@ -13,9 +13,18 @@ public class OneBlockTut3 : MonoBehaviour
 
 	private void Awake()
 	{
+		mr = GetComponent<MeshRenderer>();
+		speed = 2f;
 	}
 
+	/// <summary>
+	/// Fades the material in and out, once a second at speed 2.
+	/// </summary>
 	private void Update()
 	{
+		t += Time.deltaTime * speed;
+		Color color = mr.material.color;
+		color.a = Mathf.PingPong(t, 1f);
+		mr.material.color = color;
 	}
 }

@@ -29,10 +29,32 @@ public class OneBlockUiTips : MonoBehaviour
 
 	private void Start()
 	{
+		SetShow(false);
 	}
 
+	/// <summary>
+	/// Keeps the tip over its target on screen, counts its time down, and shows the phase's name,
+	/// the blocks still needed and the progress through the phases.
+	/// </summary>
 	private void Update()
 	{
+		OneBlockManager manager = OneBlockManager.Instance;
+		OneBlockPhasesCondition condition = manager.phases[manager.phaseId].condition;
+		phasesText.text = manager.phases[manager.phaseId].name;
+		blocksCount.text = condition.neededItems.Count.ToString();
+		tasks.text = string.Join(", ", condition.neededItems);
+		fillProgress.value = manager.phases.Length > 1 ? (float)manager.phaseId / (manager.phases.Length - 1) : 1f;
+
+		Camera cam = Camera.main;
+		tip.position = cam.WorldToScreenPoint(target + offset);
+		if (useDistanceScale)
+			tip.localScale = Vector3.one * scaleFactor / Mathf.Max(0.01f, Vector3.Distance(cam.transform.position, target));
+		if (timer > 0f)
+		{
+			timer -= Time.deltaTime;
+			if (timer <= 0f)
+				SetShow(false);
+		}
 	}
 
 	/// <summary>
@@ -40,9 +62,15 @@ public class OneBlockUiTips : MonoBehaviour
 	/// </summary>
 	public void SetTip(string desc, Vector3 target, float showTime = -1f)
 	{
+		info = desc;
+		this.target = target;
+		timer = showTime;
+		tipText.text = desc;
+		SetShow(true);
 	}
 
 	public void SetShow(bool isShow)
 	{
+		tip.gameObject.SetActive(isShow);
 	}
 }

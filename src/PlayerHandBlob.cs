@@ -9,11 +9,13 @@ public class PlayerHandBlob : MonoBehaviour
     private Vector3 offset;
     private void Start()
     {
+        startPosition = hand.localPosition;
+        seed = Random.Range(0f, 100f);
     }
 
     private void Update()
     {
-
+        Tick(Time.deltaTime);
     }
 
     /// <summary>
@@ -21,9 +23,14 @@ public class PlayerHandBlob : MonoBehaviour
     /// </summary>
     public void Tick(float delta)
     {
+        // Sways the hand a little around its start, faster with speed.
+        seed += delta * speed;
+        offset = new Vector3(Mathf.PerlinNoise(seed, 0.5f) - 0.5f, Mathf.PerlinNoise(0.5f, seed) - 0.5f, 0f) * 0.05f;
+        hand.localPosition = startPosition + offset;
     }
 
     public void Animate()
     {
+        anim.Play();
     }
 }

@@ -11,5 +11,7 @@ public class ProductUI
     
     public void PlatformInit()
     {
+        if (Application.platform == RuntimePlatform.IPhonePlayer)
+            id = idIos;
     }
 }

@@ -10,29 +10,51 @@ public class SoundSettings
     private float defaultVolume;
     public void Init(bool isEnabled)
     {
+        defaultVolume = audioSource.volume;
+        Enable(isEnabled);
     }
     public void Enable(bool isEnabled)
     {
+        audioSource.volume = isEnabled ? defaultVolume : 0f;
     }
 }
 public class SfxManager : MonoBehaviour
 {
     public static SfxManager Instance
     {
-        get;
+        get { return instance; }
     }
     private static SfxManager instance;
     public SoundSettings[] sounds;
     public SoundSettings[] musics;
     public bool soundEnabled;
     public bool musicEnabled;
+    /// <summary>
+    /// The saved choice, when there is one, overrides the flags set in the Inspector.
+    /// </summary>
     private void Awake()
     {
+        instance = this;
+        soundEnabled = PlayerPrefs.GetInt("soundEnabled", soundEnabled ? 1 : 0) == 1;
+        musicEnabled = PlayerPrefs.GetInt("musicEnabled", musicEnabled ? 1 : 0) == 1;
+        foreach (SoundSettings sound in sounds)
+            sound.Init(soundEnabled);
+        foreach (SoundSettings music in musics)
+            music.Init(musicEnabled);
     }
     /// <summary>
     /// Sound and music are switched by separate flags.
     /// </summary>
     public void ChangeState(bool isSoundEnabled, bool isMusicEnabled)
     {
+        soundEnabled = isSoundEnabled;
+        musicEnabled = isMusicEnabled;
+        foreach (SoundSettings sound in sounds)
+            sound.Enable(soundEnabled);
+        foreach (SoundSettings music in musics)
+            music.Enable(musicEnabled);
+        PlayerPrefs.SetInt("soundEnabled", soundEnabled ? 1 : 0);
+        PlayerPrefs.SetInt("musicEnabled", musicEnabled ? 1 : 0);
+        PlayerPrefs.Save();
     }
 }

@@ -18,11 +18,29 @@ public class SharkController : MonoBehaviour
 
 	public Transform parent;
 
+	/// <summary>
+	/// Every checkDelay looks for a live shark under parent; after respawnDelay without one, spawns
+	/// a new one.
+	/// </summary>
 	private void Update()
 	{
+		respawnTimer += Time.deltaTime;
+		checkTimer -= Time.deltaTime;
+		if (checkTimer > 0f)
+			return;
+		checkTimer = checkDelay;
+		if (parent.GetComponentInChildren<Shark>() != null)
+			respawnTimer = 0f;
+		else if (respawnTimer >= respawnDelay)
+		{
+			respawnTimer = 0f;
+			Spawn();
+		}
 	}
 
 	private void Spawn()
 	{
+		GameObject shark = Instantiate(sharkPrefab, parent);
+		shark.GetComponent<Shark>().Init();
 	}
 }

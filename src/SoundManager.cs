@@ -4,7 +4,7 @@ public class SoundManager : MonoBehaviour
 {
     public static SoundManager Instance
     {
-        get;
+        get { return instance; }
     }
     private static SoundManager instance;
     public AudioSource sndClick;
@@ -30,39 +30,70 @@ public class SoundManager : MonoBehaviour
     public AudioSource musicNight;
     private void Awake()
     {
+        instance = this;
     }
     /// <summary>
-    /// When isEnabled is omitted, true is passed.
+    /// When isEnabled is omitted, true is passed. false stops the sound.
     /// </summary>
     public void PlaySound(GlobalSound snd, bool isEnabled = true)
     {
+        AudioSource source;
+        switch (snd)
+        {
+            case GlobalSound.SND_CLICK: source = sndClick; break;
+            case GlobalSound.SND_ENDGAME: source = sndEndGame; break;
+            case GlobalSound.SND_WEATHERRAIN: source = sndWeatherRain; break;
+            case GlobalSound.SND_CRAFT: source = sndCraft; break;
+            case GlobalSound.SND_BUILD: source = sndBuild; break;
+            case GlobalSound.SND_BROKE: source = sndBroke; break;
+            case GlobalSound.MUSIC_DAY: source = musicDay; break;
+            default: source = musicNight; break;
+        }
+        if (isEnabled)
+            source.Play();
+        else
+            source.Stop();
     }
     public void PlaySndClick()
     {
+        sndClick.Play();
     }
     public void PlaySndOpenUi()
     {
+        sndOpenUi.Play();
     }
     public void PlaySndCloseUi()
     {
+        sndCloseUi.Play();
     }
     public void PlaySndPlayerAction()
     {
+        sndPlayerAction.Play();
     }
     public void PlaySndPlayerActionInst()
     {
+        sndPlayerActionInst.Play();
     }
     public void PlaySndCraftFinish()
     {
+        StartCoroutine(SndCraftC());
     }
     /// <summary>
-    /// Returns an IEnumerator, so it runs only when passed to StartCoroutine.
+    /// Returns an IEnumerator, so it runs only when passed to StartCoroutine. The add sound follows
+    /// once the craft sound has finished.
     /// </summary>
     private IEnumerator SndCraftC()
     {
-        return default;
+        sndCraft.Play();
+        while (sndCraft.isPlaying)
+            yield return null;
+        sndAddCoins.Play();
     }
     public void PlaySndPlayerHurt()
     {
+        if (Random.Range(0, 2) == 0)
+            sndPlayerDamage1.Play();
+        else
+            sndPlayerDamage2.Play();
     }
 }

@@ -11,7 +11,7 @@ public class StoreGame : MonoBehaviour, IStoreListener
 {
 	[Header("_____Panels_____")]
 	public GameObject panel;
-	public PlayerController playerController;
+	public PlayerBehavior playerController;
 	public GameObject panelNotCoins;
 	[Header("_____Products_____")]
 	public ProductUI[] productUIs;
@@ -21,6 +21,8 @@ public class StoreGame : MonoBehaviour, IStoreListener
 
     // Start is called before the first frame update
     void Start()    {
+        foreach (ProductUI productUI in productUIs)
+            productUI.PlatformInit();
         // If we haven't set up the Unity Purchasing reference
         if (m_StoreController == null) {
             // Begin to configure our connection to Purchasing
@@ -69,7 +71,7 @@ public class StoreGame : MonoBehaviour, IStoreListener
 	    	
 	    	GameSave.Save(); // Save data
         	LeanTween.value(0, GameSave.coins, 0.5f)
-        		.setOnUpdate(x => UIPlayer.instance.text_coins.text = Mathf.FloorToInt(x).ToString())
+        		.setOnUpdate(x => UIManager.Instance.playerInfo.text_coins.text = Mathf.FloorToInt(x).ToString())
         		.setEaseInOutBack();
 	    } else panelNotCoins.SetActive(true);
     }
@@ -182,7 +184,7 @@ public class StoreGame : MonoBehaviour, IStoreListener
 
             		RewardedAdmob.ins.RemoveBanner();
             		RewardedAdmob.ins.showAds = false;
-            		UIBuyDiamond.ins.Hide();
+            		OpenStore(false);
 
             		break;
             	}
@@ -194,7 +196,7 @@ public class StoreGame : MonoBehaviour, IStoreListener
             		GameAnalytics.LogResourceEvent (GameAnalytics.ResourceAction.Source, GameAnalytics.ResourceCurrency.gems, 99, "10 coins", "paid");
             		Analytics.ins.LogEventFunction ("remove_ad");
             		GameSave.coins += Singleton.prices[8] * 2;
-            		UIBuyDiamond.ins.Hide();
+            		OpenStore(false);
             		break;	
             	} else if(i==7 ) //coins
             	{
@@ -204,7 +206,7 @@ public class StoreGame : MonoBehaviour, IStoreListener
             		GameAnalytics.LogResourceEvent (GameAnalytics.ResourceAction.Source, GameAnalytics.ResourceCurrency.gems, 40, "800 coins", "paid");
             		Analytics.ins.LogEventFunction ("remove_ad");
             		GameSave.coins += Singleton.prices[7] * 2;
-            		UIBuyDiamond.ins.Hide();
+            		OpenStore(false);
             		break;	
             	} else if(i==8 ) //coins
             	{
@@ -214,7 +216,7 @@ public class StoreGame : MonoBehaviour, IStoreListener
             		GameAnalytics.LogResourceEvent (GameAnalytics.ResourceAction.Source, GameAnalytics.ResourceCurrency.gems, 150, "5000 coins", "paid");
             		Analytics.ins.LogEventFunction ("remove_ad");
             		GameSave.coins += Singleton.prices[7] * 2;
-            		UIBuyDiamond.ins.Hide();
+            		OpenStore(false);
             		break;	
             	}
             	PlayerPrefs.SetString("GameIAP"+productUIs[i].id,"true");
@@ -222,7 +224,7 @@ public class StoreGame : MonoBehaviour, IStoreListener
             }
         }
         GameSave.Save(); // Save data
-        LeanTween.value(0, GameSave.coins, 1f).setOnUpdate(x => UIPlayer.instance.text_coins.text = Mathf.FloorToInt(x).ToString()).setEaseInOutBack();
+        LeanTween.value(0, GameSave.coins, 1f).setOnUpdate(x => UIManager.Instance.playerInfo.text_coins.text = Mathf.FloorToInt(x).ToString()).setEaseInOutBack();
         
         string log = "";
     	log += "ProcessPurchase args.purchasedProduct.definition.id : "+args.purchasedProduct.definition.id;

@@ -35,7 +35,7 @@ public class UIChestManager : MonoBehaviour
     {
         // TakeById drops one item from the chest list before it is handed to the inventory.
         Inventory.Instance.Add(TakeById(selectedIdChest), true);
-        AudioManager.inst.Play("UI Inventory Add from chest");
+        SoundManager.Instance.PlaySndPlayerAction();
         Refresh();
     }
 
@@ -45,9 +45,9 @@ public class UIChestManager : MonoBehaviour
         Debug.Log(invElem.item.ToString());
         // The item leaves the inventory only when the chest accepted it, so a full chest leaves
         // both sides unchanged.
-        if (selectedChest.Add(invElem.item))
+        if (selectedChest.Add(invElem.item.InventoryItem))
         {
-            AudioManager.inst.Play("UI Inventory Add to chest");
+            SoundManager.Instance.PlaySndPlayerAction();
             Inventory.Instance.Remove(invElem.item, true);
         }
 
@@ -62,8 +62,8 @@ public class UIChestManager : MonoBehaviour
     public InventoryItem TakeById(int id)
     {
         InventoryElement invElem = chestElems[id];
-        selectedChest.inventoryItems.Remove(invElem.item);
-        return invElem.item;
+        selectedChest.inventoryItems.Remove(invElem.item.InventoryItem);
+        return invElem.item.InventoryItem;
     }
 
     public void Refresh()
@@ -177,7 +177,7 @@ public class UIChestManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Groups items by name into one element per name with a count, in order of first appearance.
+    /// Groups items by kind into one element per kind with a count, in order of first appearance.
     /// For example, [Wood, Stone, Wood] gives Wood then Stone, with Wood's count raised once. Empty
     /// input gives an empty list.
     /// </summary>
@@ -192,7 +192,7 @@ public class UIChestManager : MonoBehaviour
         
         for(int i = 1; i < inventoryItems.Count; i++)
         {
-            int id = elements.FindIndex(obj => obj.item.name == inventoryItems[i].name);
+            int id = elements.FindIndex(obj => obj.item.InventoryItem == inventoryItems[i]);
             if (id == -1)
             {
                 elements.Add(new InventoryElement(inventoryItems[i]));

@@ -91,10 +91,10 @@ public class UICraftMenu : MonoBehaviour
         InitTabByLocationAll(RecipeType.INST, contentTabInst);
         InitTabByLocationAll(RecipeType.FOOD, contentTabFood);
 
-        InitTabByLocation(RecipeType.BLOCK, contentTabBlock, RecipeLocation.FURNACE);
-        InitTabByLocation(RecipeType.ITEM, contentTabItem, RecipeLocation.FURNACE);
-        InitTabByLocation(RecipeType.INST, contentTabInst, RecipeLocation.FURNACE);
-        InitTabByLocation(RecipeType.FOOD, contentTabFood, RecipeLocation.FURNACE);
+        InitTabByLocation(RecipeType.BLOCK, contentTabBlock, RecipeLocation.FURNANCE);
+        InitTabByLocation(RecipeType.ITEM, contentTabItem, RecipeLocation.FURNANCE);
+        InitTabByLocation(RecipeType.INST, contentTabInst, RecipeLocation.FURNANCE);
+        InitTabByLocation(RecipeType.FOOD, contentTabFood, RecipeLocation.FURNANCE);
 
         OpenTab((int)RecipeType.BLOCK);
     }
@@ -130,28 +130,28 @@ public class UICraftMenu : MonoBehaviour
     private void InitTabByLocationAll(RecipeType recipeType, RectTransform content)
     {
         int widthMax = 6;
-        List<GameObject> tabList;
+        List<Recipe> tabList;
         switch (recipeType)
         {
             case RecipeType.BLOCK:
                 if (btnsTabBlock != null)
                     DeleteTabBtns(btnsTabBlock);
-                tabList = CraftManager.instance.blockRecipes;
+                tabList = RecipeManager.Instance.GetByRecipeType(RecipeType.BLOCK);
                 break;
             case RecipeType.ITEM:
                 if (btnsTabItem != null)
                     DeleteTabBtns(btnsTabItem);
-                tabList = CraftManager.instance.itemRecipes;
+                tabList = RecipeManager.Instance.GetByRecipeType(RecipeType.ITEM);
                 break;
             case RecipeType.INST:
                 if (btnsTabInst != null)
                     DeleteTabBtns(btnsTabInst);
-                tabList = CraftManager.instance.instRecipes;
+                tabList = RecipeManager.Instance.GetByRecipeType(RecipeType.INST);
                 break;
             case RecipeType.FOOD:
                 if (btnsTabFood != null)
                     DeleteTabBtns(btnsTabFood);
-                tabList = CraftManager.instance.foodRecipes;
+                tabList = RecipeManager.Instance.GetByRecipeType(RecipeType.FOOD);
                 break;
             default:
                 return;
@@ -160,6 +160,7 @@ public class UICraftMenu : MonoBehaviour
         // This overload takes cell size (170) before row width (6), the reverse of the order in
         // UIChestManager.
         List<GameObject> btns = AddCells(cell, content, tabList.Count, 170, widthMax, recipeType);
+        InitCellsRecipe(btns, tabList);
         switch (recipeType)
         {
             case RecipeType.BLOCK:
@@ -181,44 +182,43 @@ public class UICraftMenu : MonoBehaviour
     {
         int widthMax = 6;
         int cellCnt = 0;
-        List<GameObject> tabList;
+        List<Recipe> tabList;
         switch (recipeType)
         {
             case RecipeType.BLOCK:
                 if (btnsTabBlock != null)
                     DeleteTabBtns(btnsTabBlock);
-                tabList = CraftManager.instance.blockRecipes;
+                tabList = RecipeManager.Instance.GetByRecipeTypeLocation(RecipeType.BLOCK, recipeLocation);
                 break;
             case RecipeType.ITEM:
                 if (btnsTabItem != null)
                     DeleteTabBtns(btnsTabItem);
-                tabList = CraftManager.instance.itemRecipes;
+                tabList = RecipeManager.Instance.GetByRecipeTypeLocation(RecipeType.ITEM, recipeLocation);
                 break;
             case RecipeType.INST:
                 if (btnsTabInst != null)
                     DeleteTabBtns(btnsTabInst);
-                tabList = CraftManager.instance.instRecipes;
+                tabList = RecipeManager.Instance.GetByRecipeTypeLocation(RecipeType.INST, recipeLocation);
                 break;
             case RecipeType.FOOD:
                 if (btnsTabFood != null)
                     DeleteTabBtns(btnsTabFood);
-                tabList = CraftManager.instance.foodRecipes;
+                tabList = RecipeManager.Instance.GetByRecipeTypeLocation(RecipeType.FOOD, recipeLocation);
                 break;
             default:
                 return;
         }
 
-        // Counts only recipes whose location matches. Every entry in the list must carry a Recipe
-        // component.
-        foreach (GameObject rcp in tabList)
+        // Counts only recipes whose location matches.
+        foreach (Recipe rec in tabList)
         {
-            Recipe rec = rcp.GetComponent<Recipe>();
-            if (rec.location == recipeLocation)
+            if (rec.recipeLocation == recipeLocation)
                 cellCnt++;
         }
 
-        // Only a count is passed, so the cells are created without any recipe bound to them.
+        // Each cell is then bound to its recipe, in the list's order.
         List<GameObject> btns = AddCells(cell, content, cellCnt, 170, widthMax, recipeType);
+        InitCellsRecipe(btns, tabList);
         switch (recipeType)
         {
             case RecipeType.BLOCK:
@@ -253,6 +253,9 @@ public class UICraftMenu : MonoBehaviour
 
         obj = GetContentTabGO(contentTabInst);
         obj.SetActive((recipeType == RecipeType.INST) ? (true) : (false));
+
+        obj = GetContentTabGO(contentTabFood);
+        obj.SetActive((recipeType == RecipeType.FOOD) ? (true) : (false));
 
         //обнуление рецепта
         recipeImage.color = new Color(1.0f, 1.0f, 1.0f, 0.0f);
@@ -318,16 +321,15 @@ public class UICraftMenu : MonoBehaviour
 
     private void OnRecipeClick(Recipe recipe)
     {
-        recipeImage.sprite = recipe.outItem.image;
+        recipeImage.sprite = ItemManager.Instance.GetItem(recipe.result.inventoryItem).sprite;
         recipeImage.color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
 
         recipeText.text = recipe.name;
 
-        foreach (Requirement req in recipe.inputItems)
+        for (int id = 0; id < recipe.elements.Count; id++)
         {
-            // posId picks the ingredient slot and must be below recipeElemnts.Length.
-            int id = req.posId;
-            recipeElemnts[id].GetComponent<Image>().sprite = req.item.GetComponent<Item>().image;
+            // The element's index picks the ingredient slot and must be below recipeElemnts.Length.
+            recipeElemnts[id].GetComponent<Image>().sprite = ItemManager.Instance.GetItem(recipe.elements[id].inventoryItem).sprite;
         }
 
         // Clearing old listeners keeps one press from crafting every recipe viewed before.
@@ -337,7 +339,7 @@ public class UICraftMenu : MonoBehaviour
 
     private void OnCraftClick(Recipe recipe)
     {
-        CraftManager.instance.Craft(recipe);
+        RecipeManager.Instance.Craft(recipe);
         // The panel stays open after crafting.
         OpenAll();
     }

@@ -9,14 +9,14 @@ public class UIDamageInfo : MonoBehaviour
     public Text itemName;
 
     /// <summary>
-    /// Every call reveals the panel. healthSlider is written straight into the slider, so it must
-    /// lie within the slider's min and max.
+    /// Every call reveals the panel. health is written straight into the slider, which clamps it to
+    /// its min and max.
     /// </summary>
     public void SetInfo(ItemInfo itemInfo)
     {
         Show(true);
-        itemName.text = itemInfo.name;
-        itemHealthSlider.value = itemInfo.healthSlider;
+        itemName.text = ItemManager.Instance.GetItem(itemInfo.inventoryItem).name;
+        itemHealthSlider.value = itemInfo.health;
     }
 
     private void Show(bool isOn)

@@ -24,7 +24,7 @@ public class UIDieMenu : MonoBehaviour
         SceneManager.LoadSceneAsync(1, LoadSceneMode.Additive); // 3D
         SceneManager.UnloadSceneAsync(2);                       // map
 
-        GameManager.Instance.RestartGame();
+        GameController.Instance.LoadWorldState();
         StatsManager.instance.RestartGame();
         PlayerBehavior.instance.RestartGame();
     }

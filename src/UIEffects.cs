@@ -18,8 +18,17 @@ public class UIEffects : MonoBehaviour
     {
     }
 
+    /// <summary>
+    /// One shake, not looped, unless t already shakes.
+    /// </summary>
     public void Bounce(Transform t)
     {
+        if (DOTween.IsTweening(t))
+            return;
+
+        Sequence seq = DOTween.Sequence();
+
+        seq.Append(t.DOShakeScale(0.50f, 0.01f));
     }
 
     public void RotationBounce(Transform t)

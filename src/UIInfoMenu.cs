@@ -38,7 +38,7 @@ public class UIInfoMenu : MonoBehaviour
 
     public void Message(InventoryElement inventoryElement)
     {
-        infoMsgGO = Instantiate(Resources.Load<GameObject>("Prefabs/UI/Message"));
+        infoMsgGO = Instantiate(Resources.Load<GameObject>("Prefabs/UI/Message"), transformParentMsg);
 
         Canvas canvas = gameObject.GetComponentInParent<Canvas>();
         Canvas.ForceUpdateCanvases();
@@ -58,7 +58,7 @@ public class UIInfoMenu : MonoBehaviour
             operation = "- ";
 
         RectTransform rt = infoMsgGO.transform.parent as RectTransform;
-        msg.SetInfo(inventoryElement.item.name, operation + amount.ToString(), inventoryElement.item.image, rt.rect.width);
+        msg.SetInfo(inventoryElement.item.name, operation + amount.ToString(), inventoryElement.item.sprite, rt.rect.width);
 
         msgs.Add(msg);
     }

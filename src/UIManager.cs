@@ -7,7 +7,7 @@ public class UIManager : MonoBehaviour
 {
     public static UIManager Instance
     {
-        get;
+        get { return _instance; }
     }
     private static UIManager _instance;
     public UICraftMenu craftMenu;
@@ -25,8 +25,10 @@ public class UIManager : MonoBehaviour
     /// </summary>
     public GameObject loadingMenu;
     public OneBlockUiTips oneblock;
+    public static int playTimes;
     private void Awake()
     {
+        _instance = this;
     }
     private void Start()
     {

@@ -14,6 +14,7 @@ public class WaterItem : MonoBehaviour
 
 	private void Start()
 	{
+		angle = Random.Range(0f, 2f * Mathf.PI);
 	}
 
 	/// <summary>
@@ -22,9 +23,22 @@ public class WaterItem : MonoBehaviour
 	/// </summary>
 	public void Initialize(float speed, float lifeTime, Vector3 dv)
 	{
+		this.speed = speed;
+		this.lifeTime = lifeTime;
+		this.dv = dv;
 	}
 
+	/// <summary>
+	/// Drifts along dv at speed, bobbing around offsetY, and goes when lifeTime runs out.
+	/// </summary>
 	private void Update()
 	{
+		angle += Time.deltaTime;
+		Vector3 position = transform.position + dv * speed * Time.deltaTime;
+		position.y = offsetY + Mathf.Sin(angle) * 0.05f;
+		transform.position = position;
+		lifeTime -= Time.deltaTime;
+		if (lifeTime <= 0f)
+			Destroy(gameObject);
 	}
 }

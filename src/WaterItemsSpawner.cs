@@ -16,15 +16,27 @@ public class WaterItemsSpawner : MonoBehaviour
 
 	private void Update()
 	{
+		if (Timer())
+			Spawn(GetSpawnPoint(radMin, radMax));
 	}
 
+	/// <summary>
+	/// True once every delay, give or take delayRndRange.
+	/// </summary>
 	private bool Timer()
 	{
-		return default(bool);
+		timer -= Time.deltaTime;
+		if (timer > 0f)
+			return false;
+		timer = delay + Random.Range(-delayRndRange, delayRndRange);
+		return true;
 	}
 
 	private void Spawn(Vector3 point)
 	{
+		GameObject go = Instantiate(gos[Random.Range(0, gos.Length)], point, Quaternion.identity);
+		WaterItem waterItem = go.GetComponent<WaterItem>();
+		waterItem.Initialize(waterItem.speed, waterItem.lifeTime, GetDV(point, transform.position));
 	}
 
 	/// <summary>
@@ -32,11 +44,18 @@ public class WaterItemsSpawner : MonoBehaviour
 	/// </summary>
 	private Vector3 GetSpawnPoint(float radiusMin, float radiusMax)
 	{
-		return default(Vector3);
+		float angle = Random.Range(0f, 2f * Mathf.PI);
+		float radius = Random.Range(radiusMin, radiusMax);
+		return transform.position + new Vector3(Mathf.Cos(angle) * radius, 0f, Mathf.Sin(angle) * radius);
 	}
 
+	/// <summary>
+	/// The direction across from vecFrom toward vecTo, of length 1.
+	/// </summary>
 	private Vector3 GetDV(Vector3 vecFrom, Vector3 vecTo)
 	{
-		return default(Vector3);
+		Vector3 dv = vecTo - vecFrom;
+		dv.y = 0f;
+		return dv.normalized;
 	}
 }

@@ -1,0 +1,9 @@
+using System;
+
+/// <summary>
+/// One entry of a LocalizationSO asset.
+/// </summary>
+[Serializable]
+public class LocalString
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The pause screen, reached through UIManager.
+/// </summary>
+public class UIPauseMenu : MonoBehaviour
+{
+}
