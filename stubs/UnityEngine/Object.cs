@@ -313,7 +313,7 @@ namespace UnityEngine
             {
                 object r = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(v.GetType());
                 foreach (FieldInfo f in v.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-                    f.SetValue(r, Copy(f.GetValue(v), map));
+                    if (!f.IsDefined(typeof(NonSerializedAttribute))) f.SetValue(r, Copy(f.GetValue(v), map));
                 return r;
             }
             return v;

@@ -7,12 +7,15 @@ namespace UnityEngine.Events
 {
     public delegate void UnityAction();
 
+    /// Listeners added at run time stay with their event; a copy made by Instantiate starts with none.
+    [Serializable]
     public class UnityEvent
     {
-        readonly List<UnityAction> listeners = new List<UnityAction>();
-        public void AddListener(UnityAction call) => listeners.Add(call);
-        public void RemoveAllListeners() => listeners.Clear();
-        public void Invoke() { foreach (UnityAction a in listeners.ToArray()) a(); }
+        [NonSerialized] List<UnityAction> listeners;
+        List<UnityAction> Listeners => listeners ??= new List<UnityAction>();
+        public void AddListener(UnityAction call) => Listeners.Add(call);
+        public void RemoveAllListeners() => Listeners.Clear();
+        public void Invoke() { foreach (UnityAction a in Listeners.ToArray()) a(); }
     }
 }
 
