@@ -10,7 +10,7 @@ namespace UnityEngine
 {
     public class Object
     {
-        public string name { get; set; } = "";
+        public virtual string name { get; set; } = "";
         internal bool destroyed;
 
         public static bool operator ==(Object a, Object b)
@@ -114,7 +114,6 @@ namespace UnityEngine
         {
             var c = (Component)Activator.CreateInstance(type, true);
             c.gameObject = this;
-            c.name = name;
             if (initFields) Serialization.InitFields(c);
             components.Add(c);
             if (c is Behaviour b) Host.behaviours.Add(b);
@@ -156,6 +155,7 @@ namespace UnityEngine
     public class Component : Object
     {
         public GameObject gameObject { get; internal set; }
+        public override string name { get => gameObject.name; set => gameObject.name = value; }
         public Transform transform => gameObject.transform;
         public string tag { get => gameObject.tag; set => gameObject.tag = value; }
         public T GetComponent<T>() => gameObject.GetComponent<T>();

@@ -1,0 +1,105 @@
+using DG.Tweening;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class PlayerTests
+{
+    /// Puts the player so that its eyes look straight along +z at the given height.
+    static void Stand(Level level, float x, float eyeY, float z)
+    {
+        level.player.transform.position = new Vector3(x, eyeY - 0.6f, z);
+        Scene.Run(0.04f);
+    }
+
+    [Fact]
+    public void A_tree_hit_with_the_pickaxe_drops_its_wood_and_the_pickaxe_wears()
+    {
+        Level level = Scene.New();
+        Inventory.Instance.Add(InventoryItem.INST_01_PICK_WOOD, false);
+        Stand(level, -2, 0.8f, -2);
+        Scene.Press(KeyCode.Mouse0);
+        Assert.Equal(2f, level.tree.GetItemInfo().health);
+        Assert.True(level.ui.damageInfo.panel.activeSelf);
+        Assert.Equal("Wood", level.ui.damageInfo.itemName.text);
+        Assert.Equal(2f, level.ui.damageInfo.itemHealthSlider.value);
+
+        Scene.Press(KeyCode.Mouse0);
+        Assert.True(level.tree == null);
+        Assert.Equal(3, System.Array.FindAll(Object.FindObjectsOfType<CollectableObject>(), c => c.name == "Wood drop(Clone)").Length);
+        Assert.Equal(18f, Inventory.Instance.items[0].item.health);
+    }
+
+    [Fact]
+    public void A_miss_only_runs_the_tool_timer()
+    {
+        Level level = Scene.New();
+        level.player.transform.rotation = Quaternion.Euler(0, 180, 0);
+        var pickaxe = level.player.GetComponentInChildren<InstrumentTest1>();
+        Assert.True(pickaxe.Use());
+        Assert.Equal(pickaxe.GetDelay(), pickaxe.GetTimer());
+        Assert.False(pickaxe.Use());
+        Scene.Run(0.6f);
+        Assert.True(pickaxe.Use());
+        Assert.Equal("INST_01_PICK_WOOD", pickaxe.GetKey());
+    }
+
+    [Fact]
+    public void Lit_tnt_hurts_what_stands_near_and_not_what_stands_far()
+    {
+        Level level = Scene.New();
+        level.player.transform.position = new Vector3(-6, 1, 3);
+        DamageableObject far = level.world.GetComponentInChildren<DamageableObject>();
+        level.tnt.Damage(1f);
+        Assert.True(level.tnt.dieTrigger);
+        Scene.Run(2.1f);
+        Assert.True(level.tnt == null);
+        Assert.InRange(level.player.vitals.health, 60f, 80f);
+        Assert.Equal(4f, far.GetItemInfo().health);
+    }
+
+    [Fact]
+    public void The_action_key_collects_a_coin_and_a_star()
+    {
+        Level level = Scene.New();
+        Stand(level, 1, 0.5f, -3);
+        Scene.Press(KeyCode.E);
+        Assert.Equal(1, Inventory.Instance.Count(InventoryItem.ITEM_COIN));
+        Assert.DoesNotContain(Object.FindObjectsOfType<CollectableObject>(), c => c.inventoryItem == InventoryItem.ITEM_COIN);
+
+        Stand(level, -1, 0.5f, -3);
+        Scene.Press(KeyCode.E);
+        Assert.Equal(1, level.player.vitals.stars);
+        Assert.Equal(1, Inventory.Instance.Count(InventoryItem.ITEM_16_STAR));
+        Assert.True(DOTween.IsTweening(level.ui.effects.stars));
+    }
+
+    [Fact]
+    public void A_player_hurt_to_death_saves_the_world_and_a_restart_refills_it()
+    {
+        Level level = Scene.New();
+        level.player.Damage(60f);
+        Assert.Equal(40f, level.player.vitals.health);
+        Assert.True(level.ui.effects.damageEffect.gameObject.activeSelf);
+        Assert.True(DOTween.IsTweening(level.ui.effects.health));
+        Scene.Run(0.3f);
+        Assert.False(level.ui.effects.damageEffect.gameObject.activeSelf);
+
+        level.player.Damage(50f);
+        Assert.Equal(0f, level.player.vitals.health);
+        Assert.True(level.ui.dieMenu.panel.activeSelf);
+        Assert.True(PlayerPrefs.HasKey("world"));
+        level.player.Damage(10f);
+        Assert.Equal(0f, level.player.vitals.health);
+
+        level.ui.dieMenu.RestartGame();
+        Assert.False(level.ui.dieMenu.panel.activeSelf);
+        Assert.Equal(100f, level.player.vitals.health);
+        Assert.Contains("load 1", SceneManager.requests);
+
+        level.player.Damage(100f);
+        level.ui.dieMenu.RewardedRestartGame();
+        Assert.Equal(100f, level.player.vitals.health);
+        Assert.False(level.ui.dieMenu.panel.activeSelf);
+    }
+}
