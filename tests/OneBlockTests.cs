@@ -1,0 +1,95 @@
+using UnityEngine;
+using Xunit;
+
+public class OneBlockTests
+{
+    [Fact]
+    public void Breaking_a_phase_s_needed_blocks_starts_the_next_phase_and_the_saved_phase_follows()
+    {
+        Level level = Scene.New();
+        OneBlockManager manager = level.oneBlock;
+        Assert.False(level.oneBlock.tut_3_go.activeSelf);
+        for (int i = 0; i < 60 && manager.phaseId == 0; i++)
+        {
+            OneBlock block = Object.FindObjectOfType<OneBlock>();
+            Assert.Equal(new Vector3(1, 1, 1), block.transform.localScale);
+            block.GetComponent<IDamageable>().Damage(100f);
+            Scene.Run(0.04f);
+        }
+        Assert.Equal(1, manager.phaseId);
+        Assert.Equal(1, manager.vitals.phase);
+        Assert.True(manager.tut_3_go.activeSelf);
+        Assert.Equal("Quarry", level.ui.oneblock.tipText.text);
+        Assert.Equal("Quarry", level.ui.oneblock.phasesText.text);
+        Assert.Equal("2", level.ui.oneblock.blocksCount.text);
+        Assert.Equal(0.5f, level.ui.oneblock.fillProgress.value);
+        Assert.Single(Object.FindObjectsOfType<OneBlock>());
+
+        level.game.SaveWorldState();
+        Assert.Equal(1, Scene.Restart().oneBlock.phaseId);
+    }
+
+    [Fact]
+    public void A_kind_that_the_phase_does_not_need_changes_nothing()
+    {
+        Level level = Scene.New();
+        OneBlockPhasesCondition condition = level.oneBlock.phases[0].condition;
+        level.oneBlock.AddInventoryItemOneBlock(InventoryItem.BLOCK_02_STONE);
+        Assert.Equal(2, condition.neededItems.Count);
+        Assert.False(condition.IsFinished);
+        condition.AddBlock(InventoryItem.BLOCK_00_DIRT);
+        condition.AddBlock(InventoryItem.BLOCK_00_DIRT);
+        Assert.False(condition.IsFinished);
+        condition.AddBlock(InventoryItem.BLOCK_08_WOOD);
+        Assert.True(condition.IsFinished);
+        Assert.True(level.oneBlock.CheckCondition());
+    }
+
+    [Fact]
+    public void A_bed_moves_the_camera_and_sleep_at_night_brings_the_day()
+    {
+        Level level = Scene.New();
+        level.bed.Activate();
+        Scene.Run(0.04f);
+        Assert.Equal(CameraStates.BobFront, CameraManager.ins.cameraStates);
+        Assert.Equal(CameraManager.ins.pointBobFront.position, level.camera.transform.position);
+
+        level.graphics.SetNight();
+        level.bed.Sleeping();
+        Scene.Run(0.04f);
+        Assert.Equal(DayState.DAY, level.graphics.dayState);
+        Assert.Equal(State.Awake, SleepingController.ins.state);
+        level.bed.Activate();
+        Scene.Run(0.04f);
+        Assert.Equal(CameraManager.ins.pointNormal.position, level.camera.transform.position);
+
+        level.door.Activate();
+        Assert.Equal(new Vector3(0, 90, 0), level.door.doorPoint.localEulerAngles);
+        level.door.Activate();
+        Assert.Equal(Vector3.zero, level.door.doorPoint.localEulerAngles);
+    }
+
+    [Fact]
+    public void A_planted_carrot_comes_back_as_two_and_a_growing_bed_refuses()
+    {
+        Level level = Scene.New();
+        IOGardenbed bed = level.gardenbed;
+        bed.Activate();
+        Assert.False(bed.carrotMesh.activeSelf);
+
+        Inventory.Instance.Add(InventoryItem.FOOD_8_POTATO, false);
+        Inventory.Instance.Add(InventoryItem.FOOD_7_CARROT, false);
+        bed.Activate();
+        Assert.True(bed.carrotMesh.activeSelf);
+        Assert.Equal(0, Inventory.Instance.Count(InventoryItem.FOOD_7_CARROT));
+        bed.Activate();
+        Assert.Equal(1, Inventory.Instance.Count(InventoryItem.FOOD_8_POTATO));
+        Assert.False(bed.potatoMesh.activeSelf);
+
+        Scene.Run(bed.delay + 0.1f);
+        Assert.Equal(2, Inventory.Instance.Count(InventoryItem.FOOD_7_CARROT));
+        Assert.False(bed.carrotMesh.activeSelf);
+        bed.Activate();
+        Assert.True(bed.carrotMesh.activeSelf);
+    }
+}
