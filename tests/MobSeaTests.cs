@@ -21,6 +21,8 @@ public class MobSeaTests
 
         zombie.Damage(4f);
         Assert.Equal(6f, zombie.GetItemInfo().health);
+        Scene.Run(0.04f);
+        Assert.True(zombie.transform.GetChild(0).GetComponent<MeshRenderer>().sharedMaterial.GetFloat("_Alpha") > 0f);
         zombie.Damage(6f);
         Assert.Equal(MobState.DIE, zombie.mobState);
         zombie.Damage(6f);
