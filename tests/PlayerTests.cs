@@ -59,6 +59,21 @@ public class PlayerTests
     }
 
     [Fact]
+    public void A_lucky_block_drops_random_blocks_with_stars()
+    {
+        Level level = Scene.New();
+        GameObject lucky = Object.Instantiate(level.prefabs["Prefabs/OneBlock/Lucky"], new Vector3(10, 0, 10), Quaternion.identity);
+        Scene.Run(0.04f);
+        lucky.GetComponent<IDamageable>().Damage(5f);
+        Scene.Run(0.04f);
+        Assert.True(lucky == null);
+        var drops = System.Array.FindAll(Object.FindObjectsOfType<CollectableObject>(), c => c.transform.position == new Vector3(10, 1, 10));
+        Assert.Equal(3, drops.Length);
+        Assert.All(drops, d => Assert.Equal(InventoryItemType.BLOCK, ItemManager.Instance.GetItem(d.inventoryItem).itemType));
+        Assert.Equal(3, System.Array.FindAll(Object.FindObjectsOfType<AutoDestroy>(), a => a.name == "Stars(Clone)").Length);
+    }
+
+    [Fact]
     public void The_action_key_collects_a_coin_and_a_star()
     {
         Level level = Scene.New();
