@@ -138,12 +138,11 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1f;
-        public bool mute, loop;
         bool playing;
         float startTime;
         public void Play() { playing = true; startTime = Time.time; }
         public void Stop() => playing = false;
-        public bool isPlaying => playing && clip != null && (loop || Time.time - startTime < clip.length);
+        public bool isPlaying => playing && clip != null && Time.time - startTime < clip.length;
     }
 
     public class ParticleSystem : Component
@@ -216,7 +215,6 @@ namespace UnityEngine
         Vector3[] positions = new Vector3[2];
         public int positionCount { get => positions.Length; set => Array.Resize(ref positions, value); }
         public void SetPosition(int index, Vector3 position) => positions[index] = position;
-        public Vector3 GetPosition(int index) => positions[index];
     }
 
     public enum LightShadows { None, Hard, Soft }

@@ -39,7 +39,6 @@ namespace UnityEngine
             Time.unscaledDeltaTime = dt;
             Time.deltaTime = dt * Time.timeScale;
             Time.time += Time.deltaTime;
-            Time.frameCount++;
             foreach (Behaviour b in Live()) if (!b.started) { b.started = true; Send(b, "Start"); }
             foreach (Behaviour b in Live()) if (b.started) Send(b, "FixedUpdate");
             foreach (Rigidbody rb in All<Rigidbody>()) if (!rb.isKinematic) rb.transform.position += rb.velocity * Time.deltaTime;

@@ -25,7 +25,6 @@ namespace UnityEngine
         public override string ToString() => name;
 
         public static void Destroy(Object obj, float t = 0f) { if (!(obj is null)) Host.destroyQueue.Add(obj); }
-        public static void DontDestroyOnLoad(Object target) { }
 
         public static T Instantiate<T>(T original) where T : Object => Instantiate(original, null, false);
         public static T Instantiate<T>(T original, Transform parent) where T : Object => Instantiate(original, parent, false);
@@ -122,7 +121,6 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() => (T)(object)components.FirstOrDefault(c => c is T && !c.destroyed);
-        public Component GetComponent(Type type) => components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed);
         public T[] GetComponents<T>() => components.Where(c => !c.destroyed).OfType<T>().ToArray();
         public T GetComponentInChildren<T>(bool includeInactive = false) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
@@ -149,7 +147,6 @@ namespace UnityEngine
         public bool CompareTag(string tag) => this.tag == tag;
 
         public static GameObject[] FindGameObjectsWithTag(string tag) => all.Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
-        public static GameObject FindWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
     }
 
     public class Component : Object
@@ -159,7 +156,6 @@ namespace UnityEngine
         public Transform transform => gameObject.transform;
         public string tag { get => gameObject.tag; set => gameObject.tag = value; }
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
         public T[] GetComponents<T>() => gameObject.GetComponents<T>();
         public T GetComponentInChildren<T>(bool includeInactive = false) => gameObject.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => gameObject.GetComponentsInChildren<T>(includeInactive);
@@ -183,10 +179,7 @@ namespace UnityEngine
             Host.Step(co);
             return co;
         }
-        public void StopCoroutine(Coroutine co) => Host.coroutines.Remove(co);
-        public void StopAllCoroutines() => Host.coroutines.RemoveAll(c => c.owner == this);
         public void Invoke(string methodName, float time) => Host.invokes.Add((this, methodName, Time.time + time));
-        public void CancelInvoke() => Host.invokes.RemoveAll(i => i.owner == this);
     }
 
     public class ScriptableObject : Object
@@ -216,7 +209,6 @@ namespace UnityEngine
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
-        public Transform root => _parent == null ? this : _parent.root;
 
         public Vector3 lossyScale => _parent == null ? localScale : Vector3.Scale(_parent.lossyScale, localScale);
         public Vector3 position
@@ -243,9 +235,6 @@ namespace UnityEngine
         }
         public Vector3 TransformDirection(Vector3 d) => rotation * d;
         public void LookAt(Vector3 worldPosition) { if (worldPosition != position) rotation = Quaternion.LookRotation(worldPosition - position); }
-        public void LookAt(Transform target) => LookAt(target.position);
-        public void Rotate(Vector3 eulers) => localRotation = localRotation * Quaternion.Euler(eulers);
-        public void Translate(Vector3 d) => position += d;
     }
 
     public class RectTransform : Transform
