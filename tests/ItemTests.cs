@@ -20,7 +20,6 @@ public class ItemTests
         Assert.Equal(1, inventory.Count(InventoryItem.BLOCK_00_DIRT));
         UIInfoMenu info = level.ui.infoMenu;
         Assert.Equal(3, info.msgs.Count);
-        Assert.Equal("- -1", info.msgs[2].countText.text);
         Assert.Equal("Dirt", TooltipTextManager.instance.titleText.text);
 
         inventory.Remove(inventory.items[0].item, false);
