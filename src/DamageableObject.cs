@@ -26,11 +26,11 @@ public class DamageableObject : MonoBehaviour, IDamageable
             Die();
     }
     /// <summary>
-    /// Drops its prefab; a block of the one block hands its kind on to the OneBlockManager.
+    /// Drops its prefab just above itself; a block of the one block hands its kind on to the OneBlockManager.
     /// </summary>
     public void Die()
     {
-        Instantiate(prefab, transform.position, Quaternion.identity);
+        Instantiate(prefab, transform.position + Vector3.up, Quaternion.identity);
         EffectManager.Instance.EffectDestroy(transform.position);
         SoundManager.Instance.PlaySound(GlobalSound.SND_BROKE);
         if (GetComponent<OneBlock>() != null)

@@ -42,7 +42,7 @@ public class OneBlockUiTips : MonoBehaviour
 		OneBlockPhasesCondition condition = manager.phases[manager.phaseId].condition;
 		phasesText.text = manager.phases[manager.phaseId].name;
 		blocksCount.text = condition.neededItems.Count.ToString();
-		tasks.text = string.Join(", ", condition.neededItems);
+		tasks.text = string.Join(", ", condition.neededItems.ConvertAll(item => ItemManager.Instance.GetItem(item).name));
 		fillProgress.value = manager.phases.Length > 1 ? (float)manager.phaseId / (manager.phases.Length - 1) : 1f;
 
 		Camera cam = Camera.main;

@@ -4,7 +4,7 @@ using Xunit;
 public class MobSeaTests
 {
     [Fact]
-    public void A_zombie_attacks_the_player_near_it_and_dies_with_its_drops()
+    public void A_zombie_attacks_the_player_near_it_and_dies_under_the_pickaxe_with_its_drops()
     {
         Level level = Scene.New();
         MobZombie zombie = level.zombie;
@@ -19,16 +19,21 @@ public class MobSeaTests
         Scene.Run(0.6f);
         Assert.Equal(80f, level.player.vitals.health);
 
-        zombie.Damage(4f);
+        Inventory.Instance.Add(InventoryItem.INST_01_PICK_WOOD, false);
+        zombie.transform.position = level.player.transform.position + new Vector3(0, 0.6f, 1.5f);
+        Scene.Press(KeyCode.Mouse0);
+        Scene.Press(KeyCode.Mouse0);
         Assert.Equal(6f, zombie.GetItemInfo().health);
-        Scene.Run(0.04f);
+        Assert.Equal("Zombie", level.ui.damageInfo.itemName.text);
+        Assert.Equal(6f, level.ui.damageInfo.itemHealthSlider.value);
+        Assert.Equal(18f, Inventory.Instance.items[0].item.health);
         Assert.True(zombie.transform.GetChild(0).GetComponent<MeshRenderer>().sharedMaterial.GetFloat("_Alpha") > 0f);
-        zombie.Damage(6f);
+        for (int i = 0; i < 3; i++) Scene.Press(KeyCode.Mouse0);
         Assert.Equal(MobState.DIE, zombie.mobState);
-        zombie.Damage(6f);
+        Scene.Press(KeyCode.Mouse0);
         Assert.Equal(0f, zombie.GetItemInfo().health);
         Assert.Single(System.Array.FindAll(Object.FindObjectsOfType<CollectableObject>(), c => c.inventoryItem == InventoryItem.FOOD_2_MEAT));
-        Scene.Run(4.8f);
+        Scene.Run(4.5f);
         Assert.False(zombie == null);
         Scene.Run(0.4f);
         Assert.True(zombie == null);

@@ -9,6 +9,13 @@ public class OneBlockTests
         Level level = Scene.New();
         OneBlockManager manager = level.oneBlock;
         Assert.False(level.oneBlock.tut_3_go.activeSelf);
+        Assert.Equal("Dirt, Wood", level.ui.oneblock.tasks.text);
+        OneBlock first = Object.FindObjectOfType<OneBlock>();
+        InventoryItem kind = first.GetComponent<DamageableObject>().inventoryItem;
+        first.GetComponent<IDamageable>().Damage(100f);
+        level.player.transform.position = new Vector3(0, 0.4f, -2);
+        Scene.Press(KeyCode.E);
+        Assert.Equal(1, Inventory.Instance.Count(kind));
         for (int i = 0; i < 60 && manager.phaseId == 0; i++)
         {
             OneBlock block = Object.FindObjectOfType<OneBlock>();
@@ -22,6 +29,7 @@ public class OneBlockTests
         Assert.Equal("Quarry", level.ui.oneblock.tipText.text);
         Assert.Equal("Quarry", level.ui.oneblock.phasesText.text);
         Assert.Equal("2", level.ui.oneblock.blocksCount.text);
+        Assert.Equal("Stone, Lucky block", level.ui.oneblock.tasks.text);
         Assert.Equal(0.5f, level.ui.oneblock.fillProgress.value);
         Assert.Single(Object.FindObjectsOfType<OneBlock>());
 

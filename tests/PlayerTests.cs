@@ -45,14 +45,18 @@ public class PlayerTests
     }
 
     [Fact]
-    public void Lit_tnt_hurts_what_stands_near_and_not_what_stands_far()
+    public void Tnt_lit_by_the_pickaxe_hurts_what_stands_near_and_not_what_stands_far()
     {
         Level level = Scene.New();
-        level.player.transform.position = new Vector3(-6, 1, 3);
+        Inventory.Instance.Add(InventoryItem.INST_01_PICK_WOOD, false);
+        Stand(level, -6, 0.5f, 0.5f);
         DamageableObject far = level.world.GetComponentInChildren<DamageableObject>();
-        level.tnt.Damage(1f);
+        Scene.Press(KeyCode.Mouse0);
         Assert.True(level.tnt.dieTrigger);
-        Scene.Run(2.1f);
+        Assert.Equal("TNT", level.ui.damageInfo.itemName.text);
+        Assert.Equal(1f, level.ui.damageInfo.itemHealthSlider.value);
+        Assert.Equal(19f, Inventory.Instance.items[0].item.health);
+        Scene.Run(2f);
         Assert.True(level.tnt == null);
         Assert.InRange(level.player.vitals.health, 60f, 80f);
         Assert.Equal(4f, far.GetItemInfo().health);
