@@ -31,6 +31,53 @@ public class PlayerTests
     }
 
     [Fact]
+    public void The_mouse_turns_the_player_and_tilts_its_view_keys_walk_it_where_it_faces_and_a_jump_lands_back()
+    {
+        Level level = Scene.New();
+        Transform player = level.player.transform;
+        Vector3 start = player.position;
+        Input.SetAxis("Mouse X", 9f);
+        Scene.Run(0.1f);
+        Input.SetAxis("Mouse X", 0f);
+        Input.SetAxis("Mouse Y", -30f);
+        Scene.Run(0.1f);
+        Input.SetAxis("Mouse Y", 0f);
+        Scene.Run(0.04f);
+        Assert.Equal(90f, player.eulerAngles.y, 2);
+        Assert.Equal(Mathf.Sin(80f * Mathf.Deg2Rad), -level.camera.transform.forward.y, 3);
+        Assert.True(level.camera.transform.forward.x > 0f);
+
+        Input.SetKey(KeyCode.W, true);
+        Scene.Run(1f);
+        Input.SetKey(KeyCode.W, false);
+        Scene.Run(0.04f);
+        Assert.Equal(start.x + level.player.walkSpeed, player.position.x, 3);
+        Assert.Equal(start.z, player.position.z, 3);
+
+        Scene.Press(KeyCode.Space);
+        Assert.True(player.position.y > start.y + 0.3f);
+        Scene.Run(1f);
+        Assert.Equal(start.y, player.position.y);
+    }
+
+    [Fact]
+    public void Fire_swings_the_hand_and_a_used_up_pickaxe_gives_way_to_the_bare_hand()
+    {
+        Level level = Scene.New();
+        Inventory.Instance.Add(InventoryItem.INST_01_PICK_WOOD, false);
+        Inventory.Instance.items[0].item.health = 1f;
+        Stand(level, -2, 0.8f, -2);
+        Scene.Press(KeyCode.Mouse0);
+        Assert.True(level.player.GetComponentInChildren<PlayerHandBlob>().anim.isPlaying);
+        Assert.Equal(2f, level.tree.GetItemInfo().health);
+        Assert.Empty(Inventory.Instance.items);
+        Assert.IsType<InstrumentHand>(level.player.GetComponentInChildren<IInstrument>());
+
+        Scene.Press(KeyCode.Mouse0);
+        Assert.Equal(2f, level.tree.GetItemInfo().health);
+    }
+
+    [Fact]
     public void A_miss_only_runs_the_tool_timer()
     {
         Level level = Scene.New();

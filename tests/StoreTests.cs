@@ -26,6 +26,11 @@ public class StoreTests
         Assert.Equal(800, PlayerPrefs.GetInt("coins"));
         Scene.Run(0.6f);
         Assert.Equal("800", level.ui.playerInfo.text_coins.text);
+
+        Level again = Scene.Restart();
+        Assert.Equal("100100", again.player.GetIsExistString());
+        Assert.True(again.player.additionalWeapons[1].bullets[0].activeSelf);
+        Assert.False(again.player.additionalWeapons[1].bullets[1].activeSelf);
     }
 
     [Fact]
