@@ -294,9 +294,12 @@ public class Level
         l.furnace = Add<IOFurnance>(Box("Furnace", r, -4, 0.5f, -3));
         GameObject doorGo = Box("Door", r, 6, 1, -3);
         l.door = Add<IODoor>(doorGo, d => d.doorPoint = Go("Hinge", doorGo.transform).transform);
+        doorGo.transform.GetChild(0).SetParent(l.door.doorPoint, false);
         GameObject bedGo = Box("Bed", r, 5, 0.3f, -6);
         l.bed = Add<IOBed>(bedGo);
-        Add<CameraManager>(managers, m => { m.cameraTransform = camGo.transform; m.pointNormal = head; m.pointBobFront = Go("Bed view", bedGo.transform, 0, 1, -2).transform; });
+        Transform bedView = Go("Bed view", bedGo.transform, 0, 1, -2).transform;
+        bedView.LookAt(bedGo.transform.position);
+        Add<CameraManager>(managers, m => { m.cameraTransform = camGo.transform; m.pointNormal = head; m.pointBobFront = bedView; });
         Add<SleepingController>(managers);
         GameObject garden = Box("Garden bed", r, 4, 0.2f, 3);
         l.gardenbed = Add<IOGardenbed>(garden, g => { g.delay = 5f; g.carrotMesh = Go("Carrots", garden.transform); g.potatoMesh = Go("Potatoes", garden.transform); g.wheatMesh = Go("Wheat", garden.transform); });

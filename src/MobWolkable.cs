@@ -82,13 +82,18 @@ public abstract class MobWolkable : MonoBehaviour, IDamageable
 	}
 
 	/// <summary>
-	/// Walks toward targetPoint across the ground at currentSpeed, facing it.
+	/// Walks toward targetPoint across the ground at currentSpeed, facing it; at the target it picks
+	/// a new one at random within 10 units.
 	/// </summary>
 	private void Move()
 	{
 		Vector3 direction = this.targetPoint - base.transform.position;
 		direction.y = 0f;
-		if (direction.magnitude < 0.1f) return;
+		if (direction.magnitude < 0.1f)
+		{
+			this.targetPoint = base.transform.position + new Vector3(UnityEngine.Random.Range(-10f, 10f), 0f, UnityEngine.Random.Range(-10f, 10f));
+			return;
+		}
 		base.transform.rotation = Quaternion.LookRotation(direction);
 		base.transform.position = Vector3.MoveTowards(base.transform.position, base.transform.position + direction, this.currentSpeed * Time.deltaTime);
 	}

@@ -29,14 +29,9 @@ public class SfxManager : MonoBehaviour
     public SoundSettings[] musics;
     public bool soundEnabled;
     public bool musicEnabled;
-    /// <summary>
-    /// The saved choice, when there is one, overrides the flags set in the Inspector.
-    /// </summary>
     private void Awake()
     {
         instance = this;
-        soundEnabled = PlayerPrefs.GetInt("soundEnabled", soundEnabled ? 1 : 0) == 1;
-        musicEnabled = PlayerPrefs.GetInt("musicEnabled", musicEnabled ? 1 : 0) == 1;
         foreach (SoundSettings sound in sounds)
             sound.Init(soundEnabled);
         foreach (SoundSettings music in musics)
@@ -53,8 +48,5 @@ public class SfxManager : MonoBehaviour
             sound.Enable(soundEnabled);
         foreach (SoundSettings music in musics)
             music.Enable(musicEnabled);
-        PlayerPrefs.SetInt("soundEnabled", soundEnabled ? 1 : 0);
-        PlayerPrefs.SetInt("musicEnabled", musicEnabled ? 1 : 0);
-        PlayerPrefs.Save();
     }
 }

@@ -7,7 +7,7 @@ public enum State
 }
 
 /// <summary>
-/// A sleep at night brings the day; by day the player wakes at once.
+/// A sleep at night brings the day, whose clock starts from 0; by day the player wakes at once.
 /// </summary>
 public class SleepingController : MonoBehaviour
 {
@@ -24,7 +24,10 @@ public class SleepingController : MonoBehaviour
         if (state != State.Sleeping)
             return;
         if (GraphicManager.Instance.dayState == DayState.NIGHT)
+        {
             GraphicManager.Instance.SetDay();
+            GraphicManager.Instance.dayTimer = 0f;
+        }
         state = State.Awake;
     }
 }

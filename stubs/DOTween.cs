@@ -13,6 +13,8 @@ namespace DG.Tweening
         internal int loops = 1;
         internal abstract void Apply(float t);
         internal virtual bool Targets(object o) => ReferenceEquals(target, o);
+        /// A tween whose target is destroyed is dropped, as DOTween's safe mode does.
+        internal virtual bool TargetDestroyed => target is Object o && o == null;
 
         /// Advances by dt; false once the last loop has ended.
         internal bool Advance(float dt)
@@ -47,6 +49,7 @@ namespace DG.Tweening
         }
         public Sequence SetLoops(int loops) { this.loops = loops; return this; }
         internal override bool Targets(object o) => parts.Any(p => p.Targets(o));
+        internal override bool TargetDestroyed => parts.Any(p => p.TargetDestroyed);
         internal override void Apply(float t)
         {
             float at = t * duration;
@@ -66,7 +69,7 @@ namespace DG.Tweening
 
         internal static T Add<T>(T t) where T : Tween
         {
-            if (!hooked) { hooked = true; Host.Tick += dt => { foreach (Tween tw in active.ToList()) if (!tw.Advance(dt)) active.Remove(tw); }; }
+            if (!hooked) { hooked = true; Host.Tick += dt => { foreach (Tween tw in active.ToList()) if (tw.TargetDestroyed || !tw.Advance(dt)) active.Remove(tw); }; }
             active.Add(t);
             return t;
         }

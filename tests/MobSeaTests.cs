@@ -41,20 +41,25 @@ public class MobSeaTests
     }
 
     [Fact]
-    public void An_animal_walks_and_stays_in_turn()
+    public void A_calm_animal_walks_and_stays_in_turn_and_wanders_on_from_each_target_it_reaches()
     {
         Level level = Scene.New();
         MobAnimal sheep = Object.FindObjectOfType<MobAnimal>();
-        Vector3 start = sheep.transform.position;
-        bool walked = false, stayed = false;
-        for (int i = 0; i < 30; i++)
+        sheep.currentSpeed = 5f;
+        bool walked = false, stayed = false, reached = false;
+        float farther = 0f;
+        for (int i = 0; i < 750; i++)
         {
-            Scene.Run(0.5f);
+            Scene.Run(0.02f);
             walked |= sheep.mobState == MobState.WALK && sheep.animator.GetBool("walk");
             stayed |= sheep.mobState == MobState.STAY && sheep.animator.GetBool("idle");
+            // Its first target is the scene's origin, where the one block stands.
+            float fromOrigin = new Vector2(sheep.transform.position.x, sheep.transform.position.z).magnitude;
+            if (reached) farther = Mathf.Max(farther, fromOrigin);
+            reached |= fromOrigin < 0.1f;
         }
-        Assert.True(walked && stayed);
-        Assert.NotEqual(start, sheep.transform.position);
+        Assert.True(walked && stayed && reached);
+        Assert.True(farther > 2f);
     }
 
     [Fact]

@@ -54,25 +54,28 @@ public class OneBlockTests
     }
 
     [Fact]
-    public void A_bed_moves_the_camera_and_sleep_at_night_brings_the_day()
+    public void The_action_key_opens_and_leaves_the_bed_view_sleep_at_night_brings_a_whole_day_and_the_door_turns()
     {
         Level level = Scene.New();
-        level.bed.Activate();
-        Scene.Run(0.04f);
+        level.player.transform.position = new Vector3(5, -0.3f, -8);
+        Scene.Press(KeyCode.E);
         Assert.Equal(CameraStates.BobFront, CameraManager.ins.cameraStates);
         Assert.Equal(CameraManager.ins.pointBobFront.position, level.camera.transform.position);
 
         level.graphics.SetNight();
+        Scene.Run(5f);
         level.bed.Sleeping();
         Scene.Run(0.04f);
         Assert.Equal(DayState.DAY, level.graphics.dayState);
+        Assert.InRange(level.graphics.dayTimer, 0f, 0.05f);
         Assert.Equal(State.Awake, SleepingController.ins.state);
-        level.bed.Activate();
-        Scene.Run(0.04f);
+        Scene.Press(KeyCode.E);
+        Assert.Equal(CameraStates.Normal, CameraManager.ins.cameraStates);
         Assert.Equal(CameraManager.ins.pointNormal.position, level.camera.transform.position);
 
         level.door.Activate();
         Assert.Equal(new Vector3(0, 90, 0), level.door.doorPoint.localEulerAngles);
+        Assert.Equal(Vector3.right, level.door.GetComponentInChildren<MeshRenderer>().transform.forward);
         level.door.Activate();
         Assert.Equal(Vector3.zero, level.door.doorPoint.localEulerAngles);
     }

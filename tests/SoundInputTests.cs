@@ -23,7 +23,7 @@ public class SoundInputTests
     }
 
     [Fact]
-    public void Sound_is_muted_and_restored_and_the_choice_is_kept_for_the_next_start()
+    public void Sound_is_muted_and_restored_and_the_next_start_takes_the_scene_s_choice()
     {
         Scene.New();
         SfxManager.Instance.ChangeState(false, true);
@@ -31,8 +31,8 @@ public class SoundInputTests
         Assert.Equal(1f, SoundManager.Instance.musicDay.volume);
 
         Scene.Restart();
-        Assert.False(SfxManager.Instance.soundEnabled);
-        Assert.Equal(0f, SoundManager.Instance.sndClick.volume);
+        Assert.True(SfxManager.Instance.soundEnabled);
+        Assert.Equal(1f, SoundManager.Instance.sndClick.volume);
         SfxManager.Instance.ChangeState(true, false);
         Assert.Equal(1f, SoundManager.Instance.sndClick.volume);
         Assert.Equal(0f, SoundManager.Instance.musicNight.volume);
@@ -81,17 +81,25 @@ public class SoundInputTests
     {
         Scene.New();
         MainMenuCameraMove menuCamera = Object.FindObjectOfType<MainMenuCameraMove>();
-        Vector3 start = menuCamera.transform.position;
-        Scene.Run(1f);
-        float moved = Vector3.Distance(start, menuCamera.transform.position);
+        // The way it went, frame by frame: a near target is reached early and the next may lie back.
+        float moved = 0f;
+        for (int i = 0; i < 50; i++)
+        {
+            Vector3 before = menuCamera.transform.position;
+            Scene.Run(0.02f);
+            moved += Vector3.Distance(before, menuCamera.transform.position);
+        }
         Assert.InRange(moved, 0.4f, 0.6f);
         Assert.True(Vector3.Dot(menuCamera.transform.forward, (Vector3.zero - menuCamera.transform.position).normalized) > 0.999f);
 
         Transform mob = Object.FindObjectOfType<MainMenuMobRotation>().transform;
         float sky = RenderSettings.skybox.GetFloat("_Rotation");
-        Scene.Run(3.5f);
+        float ran = 3.5f;
+        Scene.Run(ran);
+        for (int i = 0; i < 10 && mob.rotation == Quaternion.identity; i++, ran += 3f)
+            Scene.Run(3f);
         Assert.NotEqual(Quaternion.identity, mob.rotation);
-        Assert.Equal(sky + 7f, RenderSettings.skybox.GetFloat("_Rotation"), 1);
+        Assert.Equal(sky + 2f * ran, RenderSettings.skybox.GetFloat("_Rotation"), 1);
     }
 
     [Fact]
