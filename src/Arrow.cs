@@ -28,7 +28,8 @@ public class Arrow : MonoBehaviour
             return;
         }
         dirFwd = transform.TransformDirection(Vector3.forward);
-        bool isRayCast = Physics.Raycast(transform.position, dirFwd, out hit);
+        // Only what lies within this frame's step is hit, so the arrow reaches a far target first.
+        bool isRayCast = Physics.Raycast(transform.position, dirFwd, out hit, speed * Time.deltaTime);
         bool isCollider = hit.collider != null;
         bool isBullet = isCollider ? hit.collider.CompareTag("Bullet") : false;
         bool isEnemy = isCollider ? hit.collider.CompareTag("Enemy") : false;
@@ -39,7 +40,7 @@ public class Arrow : MonoBehaviour
                 go = hit.collider.transform.parent.gameObject;
         	Rigidbody rb = go.GetComponent<Rigidbody>();
         	Quaternion q1 = transform.rotation;
-        	q1.Set(q1.x+15f, q1.y+90f, q1.z-0f, q1.w+0f);
+        	q1 = Quaternion.Euler(q1.eulerAngles.x+15f, q1.eulerAngles.y+90f, q1.eulerAngles.z-0f);
         	rb.transform.rotation = q1;
             dv = transform.forward * force;
         	rb.AddForce(dv, ForceMode.Impulse);

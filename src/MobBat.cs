@@ -39,9 +39,10 @@ public class MobBat : MonoBehaviour
 			UnityEngine.Random.Range(-this.maxDist, this.maxDist));
 		vector += this.startPoint;
 		NavMeshHit navMeshHit;
-		// Exits only on a hit, so a NavMesh must lie within about maxDist + 1 of startPoint; -1
-		// accepts all areas.
-		while (!NavMesh.SamplePosition(vector, out navMeshHit, 1f, -1)) vector = this.startPoint + new Vector3(UnityEngine.Random.Range(-this.maxDist, this.maxDist), 
+		// Exits on a hit or after 30 misses, when no NavMesh lies within about maxDist + 1 of
+		// startPoint and the last point drawn is kept; -1 accepts all areas.
+		int tries = 0;
+		while (!NavMesh.SamplePosition(vector, out navMeshHit, 1f, -1) && ++tries <= 30) vector = this.startPoint + new Vector3(UnityEngine.Random.Range(-this.maxDist, this.maxDist), 
 			UnityEngine.Random.Range(-this.maxDist, this.maxDist), UnityEngine.Random.Range(-this.maxDist, this.maxDist));
 		// The sampled point itself is kept, not the snapped navMeshHit position.
 		this.targetPoint = vector;

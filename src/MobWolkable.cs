@@ -144,19 +144,17 @@ public abstract class MobWolkable : MonoBehaviour, IDamageable
 		else if (behType == MobBehaviourType.AGRESSIVE)
 		{
 			GameObject[] array = GameObject.FindGameObjectsWithTag(this.itemInfo.enemyTag);
-			// Nearest distance is stored as int: after one at 7.9 it becomes 7, so a later one at
-			// 7.5 is not taken.
-			int num = 100;
+			float num = 100f;
 			GameObject[] array2 = array;
 			for (int i = 0; i < array2.Length; i++)
 			{
 				float magnitude = (array2[i].transform.position - transform.position).magnitude;
-				if (magnitude < (float)num)
+				if (magnitude < num)
 				{
 					// Target sits 4 units above the chosen object; with nothing under 100 units it
 					// stays as it was.
 					this.targetPoint = array2[i].transform.position + Vector3.up * 4f;
-					num = (int)magnitude;
+					num = magnitude;
 				}
 			}
 		}
@@ -165,11 +163,12 @@ public abstract class MobWolkable : MonoBehaviour, IDamageable
 	private Vector3 FindNearPoint(Vector3 point, float dist)
 	{
 		// Tries the point itself first, then random offsets in a ±dist cube until NavMesh is
-		// found.
+		// found; after 30 misses the point itself is kept.
 		Vector3 result = point;
 		NavMeshHit navMeshHit;
-		while (!NavMesh.SamplePosition(result, out navMeshHit, 1f, -1)) result = point + new Vector3(UnityEngine.Random.Range(-dist, dist), UnityEngine.Random.Range(-dist, dist), UnityEngine.Random.Range(-dist, dist));
-		return result;
+		int tries = 0;
+		while (!NavMesh.SamplePosition(result, out navMeshHit, 1f, -1) && ++tries <= 30) result = point + new Vector3(UnityEngine.Random.Range(-dist, dist), UnityEngine.Random.Range(-dist, dist), UnityEngine.Random.Range(-dist, dist));
+		return tries > 30 ? point : result;
 	}
 
 	private void FindNearEnemy()
@@ -259,7 +258,11 @@ public abstract class MobWolkable : MonoBehaviour, IDamageable
 			this.SetState(MobState.DIE);
 			Invoke("DeleteFromScene", 5f);
 		}
-		else DeleteFromScene();
+		else
+		{
+			this.SetState(MobState.DIE);
+			DeleteFromScene();
+		}
 	}
 
 	public void DeleteFromScene()
@@ -320,6 +323,8 @@ public abstract class MobWolkable : MonoBehaviour, IDamageable
 				// Off restores each renderer's own saved material.
 				this.dmgRs[j].sharedMaterial = this.dmgMs[j];
 			}
+			// The flash was raised on the first one, so its alpha goes back to 0.
+			if (this.dmgMs.Count > 0) this.dmgMs[0].SetFloat("_Alpha", 0f);
 		}
 	}
 

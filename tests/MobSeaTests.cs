@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.AI;
 using Xunit;
 
 public class MobSeaTests
@@ -60,6 +61,12 @@ public class MobSeaTests
         }
         Assert.True(walked && stayed && reached);
         Assert.True(farther > 2f);
+
+        // With the walkable ground far off, the bat's and the sheep's search for it gives up and the frames go on.
+        Bounds ground = NavMesh.surface;
+        NavMesh.surface = new Bounds(new Vector3(0, 0, 80), new Vector3(10, 0, 10));
+        try { Assert.True(System.Threading.Tasks.Task.Run(() => Scene.Run(6f)).Wait(20000)); }
+        finally { NavMesh.surface = ground; }
     }
 
     [Fact]

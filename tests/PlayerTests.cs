@@ -78,6 +78,22 @@ public class PlayerTests
     }
 
     [Fact]
+    public void A_bow_s_arrow_flies_to_a_far_enemy_before_it_knocks_it_back_turned_by_its_angles()
+    {
+        Level level = Scene.New();
+        level.player.GetComponentInChildren<InstrumentTest1>().Show(false);
+        level.player.GetComponentInChildren<InstrumentBow>(true).Show(true);
+        Rigidbody zombie = level.zombie.GetComponent<Rigidbody>();
+        Stand(level, 7.6f, 1.1f, -22);
+        Scene.Press(KeyCode.Mouse0);
+        Assert.NotNull(Object.FindObjectOfType<Arrow>());
+        Assert.Equal(Vector3.zero, zombie.velocity);
+        for (int i = 0; i < 20 && Object.FindObjectOfType<Arrow>() != null; i++) Scene.Run(0.02f);
+        Assert.Equal(Vector3.forward * 10f, zombie.velocity);
+        Assert.Equal(Quaternion.Euler(15f, 90f, 0f) * Vector3.forward, zombie.transform.rotation * Vector3.forward);
+    }
+
+    [Fact]
     public void A_miss_only_runs_the_tool_timer()
     {
         Level level = Scene.New();
