@@ -7,7 +7,8 @@ public class IODoor : MonoBehaviour, IInteractable
     public Transform doorPoint;
     private void Start()
     {
-        CloseDoor();
+        if (opened) OpenDoor();
+        else CloseDoor();
     }
     public void Activate()
     {

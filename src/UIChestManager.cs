@@ -33,6 +33,8 @@ public class UIChestManager : MonoBehaviour
 
     public void AddToInventoryFromChest()
     {
+        // The selected group may be gone since the last take; then nothing is taken.
+        if (selectedIdChest >= chestElems.Count) return;
         // TakeById drops one item from the chest list before it is handed to the inventory.
         Inventory.Instance.Add(TakeById(selectedIdChest), true);
         SoundManager.Instance.PlaySndPlayerAction();
@@ -41,6 +43,8 @@ public class UIChestManager : MonoBehaviour
 
     public void AddToChestFromInventory()
     {
+        // The selected element may be gone since the last move; then nothing moves.
+        if (selectedIdInventory >= Inventory.Instance.items.Count) return;
         InventoryElement invElem = Inventory.Instance.items[selectedIdInventory];
         Debug.Log(invElem.item.ToString());
         // The item leaves the inventory only when the chest accepted it, so a full chest leaves

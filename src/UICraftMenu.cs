@@ -326,6 +326,8 @@ public class UICraftMenu : MonoBehaviour
 
         recipeText.text = recipe.name;
 
+        // Slots that this recipe does not fill are cleared of the last one's ingredients.
+        foreach (GameObject element in recipeElemnts) element.GetComponent<Image>().sprite = null;
         for (int id = 0; id < recipe.elements.Count; id++)
         {
             // The element's index picks the ingredient slot and must be below recipeElemnts.Length.

@@ -41,8 +41,8 @@ public class UIEffects : MonoBehaviour
 
         seq.Append(t.DOShakeScale(0.50f, 0.01f));
 
-        // -1 repeats the 0.5 s shake indefinitely.
-        seq.SetLoops(-1);
+        // The 0.5 s shake plays twice, then t is free for the next bounce.
+        seq.SetLoops(2);
     }
 
 

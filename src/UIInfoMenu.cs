@@ -58,7 +58,7 @@ public class UIInfoMenu : MonoBehaviour
             operation = "- ";
 
         RectTransform rt = infoMsgGO.transform.parent as RectTransform;
-        msg.SetInfo(inventoryElement.item.name, operation + amount.ToString(), inventoryElement.item.sprite, rt.rect.width);
+        msg.SetInfo(inventoryElement.item.name, operation + Mathf.Abs(amount).ToString(), inventoryElement.item.sprite, rt.rect.width);
 
         msgs.Add(msg);
     }

@@ -85,6 +85,14 @@ public class ItemTests
         Assert.Equal(0, Inventory.Instance.Count(InventoryItem.ITEM_OS_ROPE));
         Assert.True(SoundManager.Instance.sndCraft.isPlaying);
 
+        ItemManager.Instance.GetItem(InventoryItem.BLOCK_09_PLANK).sprite = new Sprite();
+        menu.OpenTab((int)RecipeType.ITEM);
+        menu.contentTabItem.GetChild(2).GetComponent<DetailsView>().btn.onClick.Invoke();
+        Assert.NotNull(menu.recipeElemnts[1].GetComponent<Image>().sprite);
+        menu.contentTabItem.GetChild(1).GetComponent<DetailsView>().btn.onClick.Invoke();
+        Assert.Equal("Chest", menu.recipeText.text);
+        Assert.Null(menu.recipeElemnts[1].GetComponent<Image>().sprite);
+
         level.furnace.Activate();
         Scene.Run(0.05f);
         Assert.Equal("Печь", menu.titleText.text);
@@ -106,6 +114,7 @@ public class ItemTests
         chestUi.selectedIdInventory = 0;
         chestUi.AddToChestFromInventory();
         chestUi.AddToChestFromInventory();
+        chestUi.AddToChestFromInventory();
         Assert.Equal(new[] { InventoryItem.BLOCK_08_WOOD, InventoryItem.BLOCK_08_WOOD }, level.chest.chest.inventoryItems);
         Assert.Empty(Inventory.Instance.items);
         Scene.Run(0.05f);
@@ -122,5 +131,10 @@ public class ItemTests
         chestUi.AddToChestFromInventory();
         Assert.Single(level.chest.chest.inventoryItems);
         Assert.Equal(1, Inventory.Instance.Count(InventoryItem.BLOCK_08_WOOD));
+
+        chestUi.AddToInventoryFromChest();
+        chestUi.AddToInventoryFromChest();
+        Assert.Empty(level.chest.chest.inventoryItems);
+        Assert.Equal(2, Inventory.Instance.Count(InventoryItem.BLOCK_08_WOOD));
     }
 }
