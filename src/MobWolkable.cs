@@ -252,17 +252,13 @@ public abstract class MobWolkable : MonoBehaviour, IDamageable
 		this.timerAttack = 0f;
 		SetDamageEffect(false);
 		this.DropPrefabs();
+		// Staying in Die makes later Damage and Die calls do nothing.
+		this.SetState(MobState.DIE);
 		if (useDestroyDelay)
 		{
-			// Staying in Die makes later Damage and Die calls do nothing.
-			this.SetState(MobState.DIE);
 			Invoke("DeleteFromScene", 5f);
 		}
-		else
-		{
-			this.SetState(MobState.DIE);
-			DeleteFromScene();
-		}
+		else DeleteFromScene();
 	}
 
 	public void DeleteFromScene()
