@@ -20,8 +20,8 @@ public abstract class MobWolkable : MonoBehaviour, IDamageable
 			this.enemyList = new List<GameObject>();
 			// Snapshot taken once at Awake; objects tagged later are not added. itemInfo must
 			// already be set here.
-			GameObject[] array = GameObject.FindGameObjectsWithTag(this.itemInfo.enemyTag);
-			for (int i = 0; i < array.Length; i++) this.enemyList.Add(array[i]);
+			GameObject[] enemies = GameObject.FindGameObjectsWithTag(this.itemInfo.enemyTag);
+			for (int i = 0; i < enemies.Length; i++) this.enemyList.Add(enemies[i]);
 		}
 	}
 
@@ -99,13 +99,13 @@ public abstract class MobWolkable : MonoBehaviour, IDamageable
 	}
 	private void RotateRaycast()
 	{
-		float num = UnityEngine.Random.Range(0.5f, 0.8f);
+		float heightFactor = UnityEngine.Random.Range(0.5f, 0.8f);
 		this.raycastPoint.z = base.transform.position.z + 0.5f;
 		Vector3 from = this.raycastPoint - base.transform.position - 4f * Vector3.up;
 		Physics.Raycast(this.raycastPoint, Vector3.down, out this.hit, 4f);
 		if (this.hit.normal != Vector3.zero)
 		{
-			this.raycastPoint.y = this.hit.point.y + 2.4f * num;
+			this.raycastPoint.y = this.hit.point.y + 2.4f * heightFactor;
 		}
 		Vector3 to = this.hit.normal - this.raycastPoint;
 		base.transform.localRotation = Quaternion.Lerp(base.transform.localRotation, Quaternion.FromToRotation(from, to), this.rotSpeed);
@@ -143,18 +143,17 @@ public abstract class MobWolkable : MonoBehaviour, IDamageable
 		}
 		else if (behType == MobBehaviourType.AGRESSIVE)
 		{
-			GameObject[] array = GameObject.FindGameObjectsWithTag(this.itemInfo.enemyTag);
-			float num = 100f;
-			GameObject[] array2 = array;
-			for (int i = 0; i < array2.Length; i++)
+			GameObject[] enemies = GameObject.FindGameObjectsWithTag(this.itemInfo.enemyTag);
+			float nearestDist = 100f;
+			for (int i = 0; i < enemies.Length; i++)
 			{
-				float magnitude = (array2[i].transform.position - transform.position).magnitude;
-				if (magnitude < num)
+				float magnitude = (enemies[i].transform.position - transform.position).magnitude;
+				if (magnitude < nearestDist)
 				{
 					// Target sits 4 units above the chosen object; with nothing under 100 units it
 					// stays as it was.
-					this.targetPoint = array2[i].transform.position + Vector3.up * 4f;
-					num = magnitude;
+					this.targetPoint = enemies[i].transform.position + Vector3.up * 4f;
+					nearestDist = magnitude;
 				}
 			}
 		}
@@ -176,19 +175,19 @@ public abstract class MobWolkable : MonoBehaviour, IDamageable
 		if (this.enemyList.Count > 0)
 		{
 			// If nothing is closer than seeDist, the first list entry becomes the target anyway.
-			GameObject gameObject = this.enemyList[0];
-			float num = this.seeDist;
+			GameObject nearestEnemy = this.enemyList[0];
+			float nearestDist = this.seeDist;
 			Vector3 position = base.transform.position;
 			for (int i = 0; i < this.enemyList.Count; i++)
 			{
 				float magnitude = (this.enemyList[i].transform.position - position).magnitude;
-				if (magnitude < num)
+				if (magnitude < nearestDist)
 				{
-					gameObject = this.enemyList[i];
-					num = magnitude;
+					nearestEnemy = this.enemyList[i];
+					nearestDist = magnitude;
 				}
 			}
-			this.targetGameObject = gameObject;
+			this.targetGameObject = nearestEnemy;
 		}
 	}
 
@@ -212,8 +211,7 @@ public abstract class MobWolkable : MonoBehaviour, IDamageable
 	}
 
 	public void SetState(MobState newState) {
-		bool flag = newState == MobState.WALK || newState == MobState.STAY;
-		if (flag)
+		if (newState == MobState.WALK || newState == MobState.STAY)
 		{
 			// Durations get ±2 seconds of jitter: timeMove 5 gives 3 to 7 seconds. Attack and Die
 			// only change the state.
@@ -247,7 +245,7 @@ public abstract class MobWolkable : MonoBehaviour, IDamageable
 	public void Die()
 	{
 		// Guards against dropping items twice when Die is reached again.
-		if (!(mobState != MobState.DIE)) return;
+		if (mobState == MobState.DIE) return;
 
 		this.timerAttack = 0f;
 		SetDamageEffect(false);
@@ -266,8 +264,8 @@ public abstract class MobWolkable : MonoBehaviour, IDamageable
 		GameController.Instance.mobs.Remove(this);
 		// The mob is only queued on deleteList; the BlockViasualizer child is destroyed at once.
 		GameController.Instance.deleteList.Add(base.gameObject);
-		BlockViasualizer componentInChildren = base.GetComponentInChildren<BlockViasualizer>();
-		if (componentInChildren != null) UnityEngine.Object.Destroy(componentInChildren.gameObject);
+		BlockViasualizer blockVisualizer = base.GetComponentInChildren<BlockViasualizer>();
+		if (blockVisualizer != null) UnityEngine.Object.Destroy(blockVisualizer.gameObject);
 	}
 
 	public ItemInfo GetItemInfo()
@@ -287,11 +285,11 @@ public abstract class MobWolkable : MonoBehaviour, IDamageable
 		for (int i = 0; i < t.childCount; i++)
 		{
 			this.AddDmgChilds(t.GetChild(i));
-			MeshRenderer component = t.GetChild(i).GetComponent<MeshRenderer>();
-			if (component != null)
+			MeshRenderer meshRenderer = t.GetChild(i).GetComponent<MeshRenderer>();
+			if (meshRenderer != null)
 			{
-				this.dmgMs.Add(component.material);
-				this.dmgRs.Add(component);
+				this.dmgMs.Add(meshRenderer.material);
+				this.dmgRs.Add(meshRenderer);
 			}
 		}
 	}
@@ -304,10 +302,10 @@ public abstract class MobWolkable : MonoBehaviour, IDamageable
 			if (isOn)
 			{
 				Material sharedMaterial = this.dmgRs[0].sharedMaterial;
-				float num = this.dmgMs[0].GetFloat("_Alpha");
+				float alpha = this.dmgMs[0].GetFloat("_Alpha");
 				// Alpha eases 20% toward 1 per call: 0, 0.2, 0.36.
-				num = Mathf.Lerp(num, 1f, 0.2f);
-				sharedMaterial.SetFloat("_Alpha", num);
+				alpha = Mathf.Lerp(alpha, 1f, 0.2f);
+				sharedMaterial.SetFloat("_Alpha", alpha);
 				for (int i = 0; i < dmgMs.Count; i++)
 				{
 					dmgRs[i].sharedMaterial = sharedMaterial;
