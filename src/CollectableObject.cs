@@ -11,9 +11,9 @@ public class CollectableObject : MonoBehaviour, ICollectable
             // Yaw is driven by world x. At x = 360 it gives 48.333 - 180 = -131.667, and C# %
             // keeps the negative sign.
             float y = ((transform.position.x * 48.333f / 360f) - 180) % 360;
-            Quaternion b = Quaternion.Euler(90, y + 60, 0);
+            Quaternion targetRotation = Quaternion.Euler(90, y + 60, 0);
 
-            mesh.rotation = Quaternion.Lerp(mesh.rotation, b, rotationSpeed * Time.deltaTime);
+            mesh.rotation = Quaternion.Lerp(mesh.rotation, targetRotation, rotationSpeed * Time.deltaTime);
         }
     }
 

@@ -10,9 +10,9 @@ public class ICStar : MonoBehaviour, ICollectable
             float y = ((transform.position.x * 48.333f / 360f) - 180) % 360;
             // Mirrors the same x-driven angle around 180, offset by 30, and turns only about local
             // y.
-            Quaternion b = Quaternion.Euler(0, 180 - y + 30, 0);
+            Quaternion targetRotation = Quaternion.Euler(0, 180 - y + 30, 0);
 
-            mesh.localRotation = Quaternion.Lerp(mesh.localRotation, b, rotationSpeed * Time.deltaTime);
+            mesh.localRotation = Quaternion.Lerp(mesh.localRotation, targetRotation, rotationSpeed * Time.deltaTime);
         }
     }
 

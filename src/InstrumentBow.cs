@@ -31,7 +31,7 @@ public class InstrumentBow : MonoBehaviour, IInstrument
 
     private void DropArrow() {
         if(arrowMesh == null) return;
-        GameObject arrow = Instantiate(arrowPrefab, arrowMesh.transform.position, arrowMesh.transform.rotation);
+        Instantiate(arrowPrefab, arrowMesh.transform.position, arrowMesh.transform.rotation);
     }
 
     private bool UseArrow() {
@@ -59,7 +59,7 @@ public class InstrumentBow : MonoBehaviour, IInstrument
     {
         if (timer > 0)
             timer -= Time.deltaTime;
-        if(arrowMesh != null && arrowMesh.activeSelf == true) {
+        if(arrowMesh != null && arrowMesh.activeSelf) {
             if(arrowTimer > 0f)
                 arrowTimer -= Time.deltaTime;
         }

@@ -5,9 +5,8 @@ public class UIBook : MonoBehaviour
 {
 	public void OpenBookByKey(string key)
 	{
-		BookInfo[] array = this.bookInfo;
-		for (int i = 0; i < array.Length; i++) {
-			if (!(array[i].key == key)) continue;
+		for (int i = 0; i < this.bookInfo.Length; i++) {
+			if (this.bookInfo[i].key != key) continue;
 			// The first matching key toggles the panel and fills its text; no match changes
 			// nothing.
 			this.panel.SetActive(!this.panel.activeInHierarchy);
