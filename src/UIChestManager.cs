@@ -94,8 +94,8 @@ public class UIChestManager : MonoBehaviour
     {
         // Content height is rows times cell size. For example, 13 items at 6 per row give 3 rows
         // of 15, so the height is 45.
-        int height = Mathf.CeilToInt(((float)count / (float)width));
-        float sizeY = cellSize * height;
+        int rows = Mathf.CeilToInt((float)count / width);
+        float sizeY = cellSize * rows;
         content.sizeDelta = new Vector2(0.0f, sizeY);
         List<GameObject> cells = new List<GameObject>();
         for (int i = 0; i < count; i++)

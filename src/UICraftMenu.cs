@@ -246,16 +246,16 @@ public class UICraftMenu : MonoBehaviour
 
         // Each tab's scroll view is active only when its type is the chosen one.
         GameObject obj = GetContentTabGO(contentTabBlock);
-        obj.SetActive((recipeType == RecipeType.BLOCK) ? (true) : (false));
+        obj.SetActive(recipeType == RecipeType.BLOCK);
 
         obj = GetContentTabGO(contentTabItem);
-        obj.SetActive((recipeType == RecipeType.ITEM) ? (true) : (false));
+        obj.SetActive(recipeType == RecipeType.ITEM);
 
         obj = GetContentTabGO(contentTabInst);
-        obj.SetActive((recipeType == RecipeType.INST) ? (true) : (false));
+        obj.SetActive(recipeType == RecipeType.INST);
 
         obj = GetContentTabGO(contentTabFood);
-        obj.SetActive((recipeType == RecipeType.FOOD) ? (true) : (false));
+        obj.SetActive(recipeType == RecipeType.FOOD);
 
         //обнуление рецепта
         recipeImage.color = new Color(1.0f, 1.0f, 1.0f, 0.0f);
@@ -288,8 +288,8 @@ public class UICraftMenu : MonoBehaviour
     private List<GameObject> AddCells(GameObject cell, RectTransform rectTransform, int count, float cellSize, int width, RecipeType recipeType)
     {
         // For example, 7 recipes at 6 per row give 2 rows of 170, so the height is 340.
-        int height = Mathf.CeilToInt(((float)count / (float)width));
-        float sizeY = cellSize * height;
+        int rows = Mathf.CeilToInt((float)count / width);
+        float sizeY = cellSize * rows;
         rectTransform.sizeDelta = new Vector2(0.0f, sizeY);
         List<GameObject> cells = new List<GameObject>();
         for (int i = 0; i < count; i++)
@@ -306,9 +306,6 @@ public class UICraftMenu : MonoBehaviour
         for (int i = 0; i < btns.Count; i++)
         {
             GameObject btn = btns[i];
-            Transform child = btn.transform.GetChild(0);
-
-            Image uimage = child.GetComponent<Image>();
 
             Recipe recipe = recipes[i];
 

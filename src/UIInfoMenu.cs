@@ -27,8 +27,6 @@ public class UIInfoMenu : MonoBehaviour
 
         if (fitter)
             fitter.SetLayoutVertical();
-        
-        Vector2 activeSizeDelta = new Vector2(800.0f, (Mathf.Abs(rect.anchoredPosition.y) * 2) / ((canvas.pixelRect.height / canvas.pixelRect.width) *  1920));
 
         // Divides the height by 900 / (1920 / r), where r is pixel height over width. On a
         // 1920x1080 screen r is 0.5625 and the divisor is about 0.264, so the height grows about
@@ -40,7 +38,6 @@ public class UIInfoMenu : MonoBehaviour
     {
         infoMsgGO = Instantiate(Resources.Load<GameObject>("Prefabs/UI/Message"), transformParentMsg);
 
-        Canvas canvas = gameObject.GetComponentInParent<Canvas>();
         Canvas.ForceUpdateCanvases();
 
         UIInfoMenuMsg msg = infoMsgGO.GetComponent<UIInfoMenuMsg>();
