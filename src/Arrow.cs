@@ -31,9 +31,9 @@ public class Arrow : MonoBehaviour
         // Only what lies within this frame's step is hit, so the arrow reaches a far target first.
         bool isRayCast = Physics.Raycast(transform.position, dirFwd, out hit, speed * Time.deltaTime);
         bool isCollider = hit.collider != null;
-        bool isBullet = isCollider ? hit.collider.CompareTag("Bullet") : false;
-        bool isEnemy = isCollider ? hit.collider.CompareTag("Enemy") : false;
-        bool isAdd = isCollider ? hit.collider.CompareTag("Add") : false;
+        bool isBullet = isCollider && hit.collider.CompareTag("Bullet");
+        bool isEnemy = isCollider && hit.collider.CompareTag("Enemy");
+        bool isAdd = isCollider && hit.collider.CompareTag("Add");
         if(isRayCast && (isBullet || isEnemy)) {
             GameObject go = hit.collider.gameObject;
             if(isBullet)

@@ -26,18 +26,18 @@ public class InstrumentTest1 : MonoBehaviour, IInstrument
             Camera.main.transform.TransformDirection(Vector3.forward),
             out hit,
             distance);
-        bool isEnemy = hit.collider != null ? hit.collider.CompareTag("Enemy") : false;
-        bool isBullet = hit.collider != null ? hit.collider.CompareTag("Bullet") : false;
-        bool isStaticObject = hit.collider != null ? hit.collider.CompareTag("StaticObject") : false;
-        bool isBreakBrick = hit.collider != null ? hit.collider.GetComponent<IDamageable>() != null : false;
-        if (useMultiplierFilter && isEnemy == false && isBullet == false && isStaticObject == false && isBreakBrick == false)
+        bool isEnemy = hit.collider != null && hit.collider.CompareTag("Enemy");
+        bool isBullet = hit.collider != null && hit.collider.CompareTag("Bullet");
+        bool isStaticObject = hit.collider != null && hit.collider.CompareTag("StaticObject");
+        bool isBreakBrick = hit.collider != null && hit.collider.GetComponent<IDamageable>() != null;
+        if (useMultiplierFilter && !isEnemy && !isBullet && !isStaticObject && !isBreakBrick)
         {
             isStaticObject = true;
         }
         if (hasHit && (isEnemy || isBullet || isStaticObject || isBreakBrick))
         {
             Rigidbody rb = hit.collider.GetComponent<Rigidbody>();
-            if (isStaticObject == false && rb != null)
+            if (!isStaticObject && rb != null)
             {
                 vThirdPersonController playerController = GetComponentInParent<vThirdPersonController>();
 
